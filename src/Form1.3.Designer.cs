@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Stock_Analysis;
+
+public partial class Form1 : Form
+{
+    private void Plot_BollingerBands(int Period)
+    {
+        if (Period > 50)
+        {
+            Period = 50;
+        }
+        Days = (int)(End_Date - Start_Date).TotalDays;
+
+        if (Period <= 0)
+        {
+            Period = 7;
+        }
+
+        if (Chart1.ChartAreas.IndexOf("Area1") == -1)
+            Chart1.ChartAreas.Add("Area1");
+        Chart1.ChartAreas["Area1"].AxisY.Title = Company1;
+        foreach (var x in Chart1.Series.ToList())
+        {
+            if (x.ChartArea == "Area1" && x.Name.StartsWith("c1Bollinger") == true)
+            {
+                Chart1.Series.Remove(x);
+            }
+        }
+
+        var IwantData = lst_c1Closing;
+
+        if (IwantData != null && IwantData.Count > 0 && IwantData.Count > 3)
+        {
+            if (IwantData.Count <= Period)
+            {
+                int xc = IwantData.Count - 30;
+                if (xc < 3)
+                    return;
+                Period = xc;
+            }
+
+            var lstUpperBollingerbands = new List<float>();
+            var lstMovingAverage = new List<float>();
+            var lstLowerBollingerBands = new List<float>();
+
+            if (Chart1.Series.IndexOf("c1Bollinger_Middle") == -1)
+            {
+                // Create a new series for Middle moving average
+                Chart1.Series.Add("c1Bollinger_Upper");
+                Chart1.Series.Add("c1Bollinger_Middle");
+                Chart1.Series.Add("c1Bollinger_Lower");
+            }
+
+            Chart1.Series["c1Bollinger_Middle"].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+            Chart1.Series["c1Bollinger_Middle"].Color = Color.Black;
+            Chart1.Series["c1Bollinger_Middle"].BorderWidth = 2;
+
+            Chart1.Series["c1Bollinger_Upper"].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+            Chart1.Series["c1Bollinger_Upper"].Color = Color.Green;
+            Chart1.Series["c1Bollinger_Upper"].BorderWidth = 2;
+
+            Chart1.Series["c1Bollinger_Lower"].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+            Chart1.Series["c1Bollinger_Lower"].Color = Color.Red;
+            Chart1.Series["c1Bollinger_Lower"].BorderWidth = 2;
+
+            var StDaviationMultiplyer = (float)3;  // multiplyer ot standard deviation
+
+            int StartForCalculated = Period - 1;
+            for (int i = StartForCalculated, loopTo0 = IwantData.Count - 1; i <= loopTo0; i++)
+            {
+                int Start = i - Period + 1;
+                var Prds = IwantData.GetRange(Start, Period);
+                float Average = (float)Prds.Average();
+                double StandardDeviation = Math.Sqrt(Prds.Average(v => Math.Pow(v - Average, 2)));
+                lstMovingAverage.Add(Average);
+                float xx = (float)(Average + (StDaviationMultiplyer * StandardDeviation));
+                lstUpperBollingerbands.Add(xx);
+                xx = (float)(Average - (StDaviationMultiplyer * StandardDeviation));
+                lstLowerBollingerBands.Add(xx);
+            }
+
+            if (c1yValues == null)
+            {
+                c1yValues = new List<float>();
+            }
+
+            for (int i = 0, loopTo = lstMovingAverage.Count - 1; i <= loopTo; i++)
+            {
+                var ix = StartForCalculated + i;
+                Chart1.Series["c1Bollinger_Middle"].Points.AddXY(ix, lstMovingAverage[i]);
+                c1yValues.Add(lstMovingAverage[i]);
+                Chart1.Series["c1Bollinger_Upper"].Points.AddXY(ix, lstUpperBollingerbands[i]);
+                c1yValues.Add(lstUpperBollingerbands[i]);
+                Chart1.Series["c1Bollinger_Lower"].Points.AddXY(ix, lstLowerBollingerBands[i]);
+                c1yValues.Add(lstLowerBollingerBands[i]);
+            }
+
+            if (Days <= lst_c1Closing.Count)
+            {
+                Days = lst_c1Closing.Count;
+            }
+            Chart1.ChartAreas["Area1"].AxisY.Title = Company1;
+            Chart1.ChartAreas["Area1"].AxisX.Title = "Bollinger Bands.\r\nShowing " + Days + " Days";
+
+            if (Company_2 == true)
+            {
+                if (Chart1.ChartAreas.IndexOf("Area2") == -1)
+                {
+                    Chart1.ChartAreas.Add("Area2");
+                    Chart1.ChartAreas["Area2"].AxisY.Title = Company2;
+                }
+
+                if (Chart1.Series.IndexOf("c2Bollinger_Middle") == -1)
+                {
+                    // Create a new series for Middle moving average
+                    Chart1.Series.Add("c2Bollinger_Upper");
+                    Chart1.Series.Add("c2Bollinger_Middle");
+                    Chart1.Series.Add("c2Bollinger_Lower");
+
+                    Chart1.Series["c2Bollinger_Upper"].ChartArea = "Area2";
+                    Chart1.Series["c2Bollinger_Middle"].ChartArea = "Area2";
+                    Chart1.Series["c2Bollinger_Lower"].ChartArea = "Area2";
+                }
+                Chart1.Series["c2Bollinger_Middle"].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+                Chart1.Series["c2Bollinger_Middle"].Color = Color.Black;
+                Chart1.Series["c2Bollinger_Middle"].BorderWidth = 2;
+
+                Chart1.Series["c2Bollinger_Upper"].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+                Chart1.Series["c2Bollinger_Upper"].Color = Color.Green;
+                Chart1.Series["c2Bollinger_Upper"].BorderWidth = 2;
+
+                Chart1.Series["c2Bollinger_Lower"].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+                Chart1.Series["c2Bollinger_Lower"].Color = Color.Red;
+                Chart1.Series["c2Bollinger_Lower"].BorderWidth = 2;
+
+                IwantData = lst_c2Closing;
+
+                if (IwantData != null && IwantData.Count >= 3)
+                {
+                    if (IwantData.Count <= Period)
+                    {
+                        Period = IwantData.Count - 1;
+                        if (Period < 3)
+                            Period = 0;
+                    }
+
+                    if (Period >= 3)
+                    {
+                        lstUpperBollingerbands = new List<float>();
+                        lstMovingAverage = new List<float>();
+                        lstLowerBollingerBands = new List<float>();
+
+                        StartForCalculated = Period - 1;
+
+                        for (int i = StartForCalculated, loopTo1 = IwantData.Count - 1; i <= loopTo1; i++)
+                        {
+                            int Start = i - Period + 1;
+                            var Prds = IwantData.GetRange(Start, Period);
+                            float Closings = (float)Prds.Average();
+                            double StandardDeviation = Math.Sqrt(Prds.Average(v => Math.Pow(v - Closings, 2)));
+                            lstMovingAverage.Add(Closings);
+                            float xx = (float)(Closings + (StDaviationMultiplyer * StandardDeviation));
+                            lstUpperBollingerbands.Add(xx);
+                            xx = (float)(Closings - (StDaviationMultiplyer * StandardDeviation));
+                            lstLowerBollingerBands.Add(xx);
+                        }
+
+                        if (c2yValues == null)
+                        {
+                            c2yValues = new List<float>();
+                        }
+
+                        for (int i = 0, loopTo2 = lstMovingAverage.Count - 1; i <= loopTo2; i++)
+                        {
+                            int X = StartForCalculated + i;
+                            Chart1.Series["c2Bollinger_Middle"].Points.AddXY(X, lstMovingAverage[i]);
+                            c2yValues.Add(lstMovingAverage[i]);
+                            Chart1.Series["c2Bollinger_Upper"].Points.AddXY(X, lstUpperBollingerbands[i]);
+                            c2yValues.Add(lstUpperBollingerbands[i]);
+                            Chart1.Series["c2Bollinger_Lower"].Points.AddXY(X, lstLowerBollingerBands[i]);
+                            c2yValues.Add(lstLowerBollingerBands[i]);
+                        }
+                    }
+                }
+
+                if (lst_c2Closing != null && Days <= lst_c2Closing.Count)
+                {
+                    Days = lst_c2Closing.Count;
+                }
+                Chart1.ChartAreas["Area2"].AxisY.Title = Company2;
+                Chart1.ChartAreas["Area2"].AxisX.Title = "Bollinger Bands.\r\nShowing " + Days + " Days";
+
+            }
+        }
+    }
+}

@@ -526,10 +526,15 @@ namespace Stock_Analysis
                             key = "YOUR_TIINGO_API_KEY";
                             checkurl = $"https://api.tiingo.com/tiingo/daily/{convertedTick}/prices?startDate={Startdate:yyyyMMdd}&endDate={EndDate:yyyyMMdd}&token={key}";
                             }
+                        else if (Operators.CompareString(myAPIProvider, "Stooq", false) == 0)
+                            {
+                            // The same year of daily prices, as CSV in the form of DefaultAPI.
+                            checkurl = $"https://stooq.com/q/d/l/?s={convertedTick}&i=d&d1={DateTime.Today.AddDays(-365.0):yyyyMMdd}&d2={DateTime.Today:yyyyMMdd}";
+                            }
 
                         try
                             {
-                            var checkresponse = await client.GetAsync(checkurl);
+                            var checkresponse = await client.GetAsync(LoadTradingData.ProviderUrl(checkurl));
                             bool success = checkresponse.IsSuccessStatusCode;
                             jsonString = await checkresponse.Content.ReadAsStringAsync();
                             jsonString = jsonString.Trim();
@@ -660,6 +665,13 @@ namespace Stock_Analysis
                         // file format.
                         stringBuilder.AppendLine($"{date:yyyy-MM-dd},{open},{high},{low},{close},{volume}");
                         }
+                }
+
+                if (Operators.CompareString(myAPIProvider, "Stooq", false) == 0)
+                {
+                    // Stooq's CSV rows are already in the file's row form; its header is left out.
+                    foreach (string row in LoadTradingData.ToRows(jsonString, myAPIProvider))
+                        stringBuilder.AppendLine(row);
                 }
 
                 // The price file is named after the company name, not the code. For example,

@@ -61,8 +61,8 @@ namespace Stock_Analysis
             {
                 if (LoadingData) 
                     break;
-                // Existing data is looked for under the "Marketstack" subfolder of DataPath.
-                string FullPath = Path.Combine(LoadTradingData.DataPath, @"Marketstack\" + Company + ".csv");
+                // A company's prices are in DataPath + its name (the record's first field) + ".csv".
+                string FullPath = Path.Combine(LoadTradingData.DataPath, Company.Split(',')[0] + ".csv");
                 if (File.Exists(FullPath))
                 {
                     bool UpToDate = await LoadTradingData.Task_CheckCompaniesCurrentData(Check_Tasks,FullPath);
@@ -102,7 +102,7 @@ namespace Stock_Analysis
                     line = reader.ReadLine();               // read the next row in the file
                     // InStr is a case-sensitive substring test, so every row that contains the
                     // name anywhere is dropped, not only an exact match.
-                    if (Strings.InStr(line, Company, CompareMethod.Binary) == 0)       // keep rows that don't contain the company
+                    if (Strings.InStr(line, Company, Microsoft.VisualBasic.CompareMethod.Binary) == 0)       // keep rows that don't contain the company
                         sList.Add(line);                    // store the line
                 }
             }
@@ -185,7 +185,7 @@ namespace Stock_Analysis
 
 
 
-        private void SelectCompany(object sender, System.EventArgs e)
+        private async void SelectCompany(object sender, System.EventArgs e)
         {
             var selectedText = Conversions.ToString(cmb_Companies.SelectedItem);
             // Company_2 decides whether a selection replaces the main company or the compared one.
@@ -193,13 +193,13 @@ namespace Stock_Analysis
             {
                 Company1 = selectedText;
                 cmb_Companies.Text = selectedText;
-                LoadC1Data();
+                await LoadThis();
             }
             else if (Company_2 == true)
             {
                 Company2 = selectedText;
                 CompareButton.Text = "Remove " + Company2;
-                LoadC2Data();
+                await LoadThisAsync();
             }
 
             PlotChart();
@@ -228,7 +228,7 @@ namespace Stock_Analysis
             // Assumes the new region has at least one company; the Count check above guards only
             // the save.
             cmb_Companies.Text = cmb_Companies.Items[0].ToString();
-            LoadC1Data();
+            LoadThis();
             PlotChart();
         }
 

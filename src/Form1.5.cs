@@ -178,10 +178,11 @@ namespace Stock_Analysis
                             nearestDist = dist;
                             index = i;
                         }
-
-                        // Show annotation at nearest marker
-                        ShowAnnotationAtPoint(ca, s, index, dataX, dataY);
                     }
+
+                    // Show annotation at nearest marker
+                    if (index >= 0)
+                        ShowAnnotationAtPoint(ca, s, index, (float)s.Points[index].XValue, (float)s.Points[index].YValues[0]);
                 }
             }
         }
@@ -248,15 +249,17 @@ namespace Stock_Analysis
             List<float> sma30 = SMA(lst_c1Closing, 30);
             var maslope = PlotMovingAverageSlope(sma7, 2, 2);
             ADX(lst_c1high, lst_c1low, lst_c1Closing, Days);
-            // The 30-day SMA must give at least 20 points. Otherwise the range is reset to the
-            // last 200 days and the whole chart redrawn, which returns before any slope area is
-            // built.
+            // The 30-day SMA must give at least 20 points. Otherwise the lists are rebuilt for the
+            // last 200 days and, when they now hold enough, the whole chart is redrawn; this call
+            // returns before any slope area is built.
             if (sma30.Count < 20)
             {
                 Interaction.MsgBox("Insufficient Data. Please select at least 20 days", MsgBoxStyle.ApplicationModal);
                 Startdate = DateTime.Today.AddDays(-200);
                 EndDate = DateAndTime.Today;
-                PlotChart();
+                Generate_Company_DataLists(Startdate, EndDate);
+                if (lst_c1Closing.Count >= 20)
+                    PlotChart();
                 return;
             }
 

@@ -29,6 +29,7 @@ namespace Stock_Analysis
                 Today = DateAndTime.Today;
                 Startdate = Today.AddDays(-365);
                 await LoadTradingData.ProcessQueue();
+                fileExists = My.MyProject.Computer.FileSystem.FileExists(c1FilePath);
             }
 
             // A StartIndex of zero means it was never set, so the default of 201 lines is used.

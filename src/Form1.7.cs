@@ -3,6 +3,7 @@ using System.Numerics;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Microsoft.VisualBasic;
@@ -15,11 +16,10 @@ namespace Stock_Analysis
     public partial class Form1 : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Marked async void so it can be started from UI code without awaiting; an exception
-        /// thrown by ProcessQueue is raised on the synchronization context instead of reaching the
-        /// caller.
+        /// Asks the queue for new data from yesterday on; ReLoad Trading Data awaits it before it
+        /// reads the company again.
         /// </summary>
-        public async void LoadDataBase()
+        public async Task LoadDataBase()
         {
             // Both values are set before the queue runs so the load sees a new request that starts
             // at yesterday's date.

@@ -3,6 +3,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -116,6 +117,7 @@ namespace Stock_Analysis
             cmb_Companies.Width = SX(250);
             cmb_Companies.DropDownHeight = SY(900);
             pnl_Main.Controls.Add(cmb_Companies);
+            cmb_Companies.SelectionChangeCommitted += SelectCompany;
 
             lb_c1Dates = new ListBox()
             {
@@ -128,6 +130,7 @@ namespace Stock_Analysis
                 Visible = true
             };
             pnl_Main.Controls.Add(lb_c1Dates);
+            lb_c1Dates.Click += (s, ev) => SelectDateRange();
 
             // list of assorted data or info
             lv_Markets = new ListView()
@@ -304,6 +307,7 @@ namespace Stock_Analysis
             TxtFile = Conversions.ToString(Text_files.MACD());
             ToolTip1.SetToolTip(this.cb_MACD, TxtFile);
             this.Chart1.MouseMove += Chart_MouseMove;
+            this.Chart1.GetToolTipText += Chart1_GetToolTipText;
             this.FormClosing += form1_formClosing;
             // Retrieve Last saved UI configuration
             try
@@ -346,300 +350,22 @@ namespace Stock_Analysis
             }
         }
 
-        public async Task LoadCompanies ()
+        /// <summary>
+        /// Fills the company list from DataPath\Companies\Companies.csv, one Name,Code record a
+        /// line; on the first start that file is copied from the list shipped with the program.
+        /// </summary>
+        public void LoadCompanies()
         {
-            await Task.Yield();
-            var
-            sql = "";
-            List<object>
-            listCompanyCode = new List<object>();
-            try
+            string path = LoadTradingData.DataPath + @"Companies\Companies.csv";
+            if (!File.Exists(path))
             {
-                listCompanyCode.Clear();
-                cmb_Companies.Items.Clear();
-                cb_MAS.Enabled = false;
-                lb_c1Dates.Refresh();
-                lblTodayDate = Conversions.ToString(DateTime.Now.ToString("D"));
-                // get the company codes
-                Common_Procedures.GetCommonCodes("Company_Codes", ref listCompanyCode);
-                if (listCompanyCode is null || listCompanyCode.Count == 0)
-                {
-                    MessageBox.Show("There are no Company files …", "No Companies", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
-                }
-                cmb_Companies.Sorted = false;
-                var totalSeries = listCompanyCode.Count;
-                var idx = 0;
-                string tempCode;
-                this.ProgressBarTopForm.Visible = true;
-                // executes BEFORE the detection process
-                var index = 0;
-                foreach (var code in listCompanyCode)
-                {
-                    tempCode = Conversions.ToString(code).ToUpper().Trim();
-                    cmb_Companies.Items.Add(tempCode);
-                    ProgressBarTopForm.Value = Conversions.ToInteger(Math.Round(index * (100 / (double)totalSeries)));
-                    index += 1;
-                    // valid data OR no data requested
-                    // CHART1 DATA
-                    if (lastDayList.TryGetValue(tempCode, out sql))
-                    {
-                        if (sql.Length > 0)
-                        {
-                            var pDataset = new Common_Procedures.Price_Data_Structure(tempCode, sql, lastDayList, storedClosingValues, storedVolumeValues, transactionPrice, this);
-                            if (pDataset.Success == true)
-                            {
-                                if (dateList.TryGetValue(tempCode, out var tList))
-                                    tList.Clear();
-                                else
-                                    dateList.Add(tempCode, new List<DateTime>());
-                                if (closingList.TryGetValue(tempCode, out var cList))
-                                    cList.Clear();
-                                else
-                                    closingList.Add(tempCode, new List<double>());
-                                if (volumeList.TryGetValue(tempCode, out var vList))
-                                    vList.Clear();
-                                else
-                                    volumeList.Add(tempCode, new List<double>());
-                                if (marketCaps.TryGetValue(tempCode, out var mStr))
-                                    mStr = "NA";
-                                else
-                                    marketCaps.Add(tempCode, "NA");
-                                SQL_Data_Read(code, sql, dateList, "CHART1", storedDateValues);
-                                closingList[tempCode] = storedClosingValues.Values.ToList<double>();
-                                volumeList[tempCode] = storedVolumeValues.Values.ToList<double>();
-                                await Generate_Company_DataLists(pDataset.StartDate, pDataset.EndDate);
-                                idx += 1;
-                            }
-                            else if (pDataset.Success == false)
-                                MessageBox.Show(Conversions.ToString(Operators.AddObject("No Data found for ", code)), "No Data", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        }
-                    }
-                    // executes AFTER the detection process, executed only once
-                    if (index >= totalSeries)
-                    {
-                        ProgressBarTopForm.Value = 100;
-                        ProgressBarTopForm.Visible = false;
-                        cmb_Companies.Refresh();
-                        cmb_Companies_SelectedIndexChanged(this, EventArgs.Empty);
-                        GC.Collect();
-                    }
-
-                    Application.DoEvents();
-                }
+                Common_Procedures.CheckFolderExists(path);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Companies.csv"), path);
             }
-            catch (Exception ex)
-            {
-                return;
-            }
-            finally
-            {
-                ProgressBarTopForm.Visible = false;
-            }
-        }
-
-        public async Task LoadC1Data()
-        {
-            await Task.Yield();
-            var
-            sql = "";
-            List<object>
-            listCompanyCode = new List<object>();
-            try
-            {
-                listCompanyCode.Clear();
-                cmb_Companies.Items.Clear();
-                cb_MAS.Enabled = false;
-                lb_c1Dates.Refresh();
-                lblTodayDate = Conversions.ToString(DateTime.Now.ToString("D"));
-                // get the company codes
-                Common_Procedures.GetCommonCodes("Company_Codes", ref listCompanyCode);
-                if (listCompanyCode is null || listCompanyCode.Count == 0)
-                {
-                    MessageBox.Show("There are no Company files …", "No Companies", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
-                }
-                cmb_Companies.Sorted = false;
-                var totalSeries = listCompanyCode.Count;
-                var idx = 0;
-                string tempCode;
-                this.ProgressBarTopForm.Visible = true;
-                // executes BEFORE the detection process
-                foreach (var code in listCompanyCode)
-                {
-                    tempCode = Conversions.ToString(code).ToUpper().Trim();
-                    cmb_Companies.Items.Add(tempCode);
-
-                    // valid data OR no data requested
-                    // CHART1 DATA
-                    if (lastDayList.TryGetValue(tempCode, out sql))
-                    {
-                        if (sql.Length > 0)
-                        {
-                            var pDataset = new Common_Procedures.Price_Data_Structure(tempCode, sql, lastDayList, storedClosingValues, storedVolumeValues, transactionPrice, this);
-                            if (pDataset.Success == true)
-                            {
-                                if (dateList.TryGetValue(tempCode, out var tList))
-                                    tList.Clear();
-                                else
-                                    dateList.Add(tempCode, new List<DateTime>());
-                                if (closingList.TryGetValue(tempCode, out var cList))
-                                    cList.Clear();
-                                else
-                                    closingList.Add(tempCode, new List<double>());
-                                if (volumeList.TryGetValue(tempCode, out var vList))
-                                    vList.Clear();
-                                else
-                                    volumeList.Add(tempCode, new List<double>());
-                                if (marketCaps.TryGetValue(tempCode, out var mStr))
-                                    mStr = "NA";
-                                else
-                                    marketCaps.Add(tempCode, "NA");
-                                SQL_Data_Read(code, sql, dateList, "CHART1");
-                                idx += 1;
-                            }
-                            else if (pDataset.Success == false)
-                                MessageBox.Show(Conversions.ToString(Operators.AddObject("No Data found for ", code)), "No Data", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        }
-                    }
-                    // executes AFTER the detection process, executed only once
-                    if (idx >= totalSeries)
-                    {
-                        ProgressBarTopForm.Value = 100;
-                        cmb_Companies.Refresh();
-                        cmb_Companies_SelectedIndexChanged(this, EventArgs.Empty);
-                    }
-
-                    Application.DoEvents();
-                }
-            }
-            catch (Exception ex)
-            {
-            }
-            finally
-            {
-                ProgressBarTopForm.Visible = false;
-            }
-        }
-        public async Task LoadC2Data()
-        {
-            await Task.Yield();
-            var
-            sql = "";
-            List<object>
-            listCompanyCode = new List<object>();
-            try
-            {
-                listCompanyCode.Clear();
-                cmb_Companies2.Items.Clear();
-                cb_MAS.Enabled = false;
-                lb_c2Dates.Refresh();
-                lblTodayDate = Conversions.ToString(DateTime.Now.ToString("D"));
-                // get the company codes
-                Common_Procedures.GetCommonCodes("Company_Codes", ref listCompanyCode);
-                if (listCompanyCode is null || listCompanyCode.Count == 0)
-                {
-                    MessageBox.Show("There are no Company files …", "No Companies", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
-                }
-                cmb_Companies2.Sorted = false;
-                var totalSeries = listCompanyCode.Count;
-                var idx = 0;
-                string tempCode;
-                // executes BEFORE the detection process
-                foreach (var code in listCompanyCode)
-                {
-                    tempCode = Conversions.ToString(code).ToUpper().Trim();
-                    cmb_Companies2.Items.Add(tempCode);
-                    // CHART2 DATA
-                    if (lastDayList.TryGetValue(tempCode, out sql))
-                    {
-                        if (sql.Length > 0)
-                        {
-                            var pDataset = new Common_Procedures.Price_Data_Structure(tempCode, sql, lastDayList, storedClosingValues, storedVolumeValues, transactionPrice, this);
-                            if (pDataset.Success == true)
-                            {
-                                if (dateList.TryGetValue(tempCode, out var tList))
-                                    tList.Clear();
-                                else
-                                    dateList.Add(tempCode, new List<DateTime>());
-                                if (closingList.TryGetValue(tempCode, out var cList))
-                                    cList.Clear();
-                                else
-                                    closingList.Add(tempCode, new List<double>());
-                                if (volumeList.TryGetValue(tempCode, out var vList))
-                                    vList.Clear();
-                                else
-                                    volumeList.Add(tempCode, new List<double>());
-                                if (marketCaps.TryGetValue(tempCode, out var mStr))
-                                    mStr = "NA";
-                                else
-                                    marketCaps.Add(tempCode, "NA");
-                                SQL_Data_Read(code, sql, dateList, "CHART2");
-                                idx += 1;
-                            }
-                            else if (pDataset.Success == false)
-                                MessageBox.Show(Conversions.ToString(Operators.AddObject("No Data found for ", code)), "No Data", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        }
-                    }
-                    // executes AFTER the detection process, executed only once
-                    if (idx >= totalSeries)
-                    {
-                        ProgressBarTopForm.Value = 100;
-                        cmb_Companies2.Refresh();
-                        cmb_Companies2_SelectedIndexChanged(this, EventArgs.Empty);
-                        return;
-                    }
-
-                    Application.DoEvents();
-                }
-            }
-            catch (Exception ex)
-            {
-            }
-            finally
-            {
-                ProgressBarTopForm.Visible = false;
-            }
-        }
-        private async Task Generate_Company_DataLists(DateTime pStart, DateTime pEnd)
-        {
-            // startup check and safety 
-            if (cmb_Companies.Text is null)
-                return;
-            else if (cmb_Companies.Text.Length == 0)
-                return;
-
-            if (lb_c1Dates.Items.Count == 0) // no company data
-                return;
-            if (!dateList.TryGetValue(this.SelectedCompany, out var tList))
-                return;
-            {
-                if (tList.Count == 0)
-                    return;
-            }
-            lblFirstDate.Text = lb_c1Dates.Items[0].ToString();
-            lblLastDate.Text = lb_c1Dates.Items[lb_c1Dates.Items.Count - 1].ToString();
-            lblCurrentDate.Text = lastDay;
-            lblPriceClose.Text = Strings.Format(selectedCompanyClosingValue, "0.00");
-            string msg = "";
-            if (marketCaps.TryGetValue(this.SelectedCompany, out var capStr))
-                msg = capStr;
-            lblMarketCap.Text = Conversion.Fix(Math.Round(Conversion.Val(msg), 3)) + "bn";
-            // initial population and calculations
-            var closeTask = Task.Run(() => GenerateClosingData());
-            var volumeTask = Task.Run(() => GenerateVolumeData());
-            var pList = new List<PriceData>();
-            // we pass a copy of the price list because its used to calculate all sorts of indicators and the actual price data
-            // must not be corrupted for the next use
-            {
-                if (priceList.TryGetValue(this.SelectedCompany, out var pList1))
-                    foreach (var p in pList1) // (c, o, l, h)
-                        pList.Add(new PriceData(p.Close, p.Open, p.Low, p.High)); // Task chain
-            }
-            await volumeTask.ContinueWith(_ => GenerateVolumeIndicatorData(), TaskScheduler.FromCurrentSynchronizationContext()).ContinueWith(_ => plotVolumeArea());
-            await closeTask.ContinueWith(_ => GenerateClosingIndicatorData(pList), TaskScheduler.FromCurrentSynchronizationContext()) // (close, open, low, high)
-            .ContinueWith(_ => DisplayDataOnChart()); // (close, open, low, high)
+            Companies = File.ReadAllLines(path).Where(line => line.Contains(",")).ToList();
+            cmb_Companies.Items.Clear();
+            foreach (string company in Companies)
+                cmb_Companies.Items.Add(company.Split(',')[0]);
         }
     }
 }

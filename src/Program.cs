@@ -111,3 +111,17 @@ namespace Stock_Analysis
         }
     }
 }
+
+namespace Stock_Analysis
+{
+    internal static class Program
+    {
+        [System.STAThread]
+        private static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(My.MyProject.Forms.Form1);
+        }
+    }
+}

@@ -127,6 +127,8 @@ namespace Stock_Analysis
             {
                 Multiline = true,
                 ReadOnly = true,
+                // Not a tab stop, so the text is not selected when the window opens.
+                TabStop = false,
                 ScrollBars = ScrollBars.Both,
                 WordWrap = false,
                 Dock = DockStyle.Fill,

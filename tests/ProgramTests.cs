@@ -244,6 +244,18 @@ namespace Stock_Analysis.Tests
         });
 
         [Fact]
+        public void TradingEngine_JudgesTheShownCompany() => Ui.Run(async () =>
+        {
+            Form1 form = await Ui.Start();
+            Ui.MenuItem(form, "Trading Engine").PerformClick();
+            TradingEngine engine = Application.OpenForms.OfType<TradingEngine>().Single();
+            TradingEngine.Verdict verdict = engine.Judge(form.lst_c1Closing, form.lst_c1high, form.lst_c1low, form.lst_c1volume);
+            Assert.StartsWith(form.Company1, engine.txt_Result.Text);
+            Assert.Contains("Trend Score:  " + verdict.Score + " / 10", engine.txt_Result.Text);
+            Assert.EndsWith("Verdict:  " + verdict.Signal, engine.txt_Result.Text);
+        });
+
+        [Fact]
         public void Manual_ShowsTheManualText() => Ui.Run(async () =>
         {
             Form1 form = await Ui.Start();

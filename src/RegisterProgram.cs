@@ -182,8 +182,11 @@ namespace Stock_Analysis
         private string EnteredKey = "";
         private bool Registered = false;
 
-        /// <summary>The key entered, or "Trial" when none has been entered.</summary>
-        public string Regkey => EnteredKey.Length > 0 ? EnteredKey : "Trial";
+        /// <summary>
+        /// The key entered once the licence server has accepted it, else "Trial". Form1 takes any
+        /// other value than "Trial" as registered (title, About), so a refused key is not given out.
+        /// </summary>
+        public string Regkey => Registered ? EnteredKey : "Trial";
 
         /// <summary>The name entered, or "Trial User" when none has been entered.</summary>
         public string RegName => EnteredName.Length > 0 ? EnteredName : "Trial User";

@@ -86,7 +86,7 @@ namespace Stock_Analysis.Tests
 
                 Assert.True(refusalShown);
                 Assert.False(register.LoadRegistrationData());
-                Assert.Equal("ABCD-1234", register.Regkey);
+                Assert.Equal("Trial", register.Regkey);
                 Assert.Equal(30, register.DaysToRegister);
                 Assert.Contains("Key,ABCD-1234", File.ReadAllText(RegistrationFile(register)));
             });

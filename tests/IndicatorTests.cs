@@ -151,7 +151,7 @@ namespace Stock_Analysis.Tests
         }
 
         [Fact]
-        public void AddSignalsToChart_PlacesBuyAndSellOnTheNextDay()
+        public void AddSignalsToChart_PlacesBuyAndSellOnTheNextDay() => Ui.Run(() =>
         {
             var chart = new Chart();
             chart.ChartAreas.Add("c1MAS");
@@ -168,6 +168,6 @@ namespace Stock_Analysis.Tests
             DataPoint s = Assert.Single(Ui.Points(sell));
             Assert.Equal(4d, s.XValue);
             Assert.Equal(-0.25d, s.YValues[0], 3);
-        }
+        });
     }
 }

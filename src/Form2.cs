@@ -294,8 +294,8 @@ namespace Stock_Analysis
             Btn_Exit.Click += Btn_Exit_Clicked;
             txt_APIKey.TextChanged += txt_APIKey_Changed;
 
-            // Save stays disabled until the text first changes, so an untouched box cannot be
-            // saved; clearing the text afterwards does not disable it again.
+            // Save stays disabled until text is entered, so an untouched box cannot be saved;
+            // clearing the text afterwards disables it again.
             Btn_Save.Enabled = false;
             Btn_Exit.Enabled = true;
 
@@ -318,10 +318,9 @@ namespace Stock_Analysis
         // Enable "Save/Exit" Button Once Text is Entered
         public void txt_APIKey_Changed(object sender, System.EventArgs e)
         {
-            // Moving focus to Save after every change means only one typed character reaches the
-            // box; a pasted key arrives in a single change.
-            Btn_Save.Enabled = true;
-            Btn_Save.Focus();
+            // Focus stays in the box, so a key can be typed character by character; Save is
+            // enabled only while the box holds some text.
+            Btn_Save.Enabled = txt_APIKey.Text != "";
         }
 
         public void Btn_Exit_Clicked(object sender, System.EventArgs e)
@@ -338,7 +337,7 @@ namespace Stock_Analysis
         public void Btn_Save_Clicked(object sender, System.EventArgs e)
         {
             // The key is stored without trimming or validation; the text box always has some
-            // content here because Save is enabled only after a change.
+            // content here because Save is enabled only while it has.
             Stock_Analysis.My.MyProject.Forms.Form1.APIKey = this.txt_APIKey.Text;
 
             // save setting for future use when program re-runs

@@ -215,6 +215,9 @@ namespace Stock_Analysis.Tests
             Ui.MenuItem(form, "Select Data Provider").PerformClick();
             Ui.MenuItem(form, "Tiingo").PerformClick();
             Form2 keyForm = Application.OpenForms.OfType<Form2>().Single();
+            // The key typed character by character: focus stays in the box.
+            keyForm.txt_APIKey.Text = "m";
+            Assert.True(keyForm.txt_APIKey.Focused);
             keyForm.txt_APIKey.Text = "my-key";
             keyForm.Btn_Save.PerformClick();
             Assert.Equal("Tiingo", form.APIProvider);

@@ -423,6 +423,10 @@ namespace Stock_Analysis
             // this.Name for both the duplicate check and the price file name.
             this.Name = Txt_Name.Text;
             Exists = false;
+            // Both buttons are off until this check decides again, so a failed check does not
+            // leave Add on from an earlier one.
+            Btn_Add.Enabled = false;
+            Btn_Delete.Enabled = false;
 
             try
                 {
@@ -432,11 +436,10 @@ namespace Stock_Analysis
                     while (!reader.EndOfStream)
                         {
                         var line = reader.ReadLine();
-                        // Matching is a case-insensitive substring test on the whole line, so any
-                        // line that contains the typed name counts as a match. For example, "App"
-                        // matches "Apple,aapl.us". Only the first matching line is acted on
-                        // because of the break below.
-                        if (Strings.InStr(Strings.UCase(line), Strings.UCase(this.Name), CompareMethod.Binary) != 0)
+                        // The typed name matches a line whose name field is the same name, case
+                        // ignored. For example, "Apple" matches "Apple,aapl.us" but "App" does
+                        // not. Only the first matching line is acted on because of the break below.
+                        if (Operators.CompareString(Strings.UCase(Strings.Split(line, ",")[0]), Strings.UCase(this.Name), false) == 0)
                             {
                             Exists = true;
                             if (Interaction.MsgBox(this.Name + " is already on the Companies list" + "\r\n" +
@@ -499,8 +502,8 @@ namespace Stock_Analysis
                 try
                     {
 
-                    // The wait cursor is set on this form. The error path below resets the cursor
-                    // on TradingEngine and closes the loading form.
+                    // The wait cursor is set on this form. The error path below resets it and
+                    // closes the loading form.
                     this.Cursor = Cursors.WaitCursor;
                     using (HttpClient client = new HttpClient())
                         {
@@ -513,7 +516,6 @@ namespace Stock_Analysis
 
                         if (Operators.CompareString(myAPIProvider, "AlphaVantage", false) == 0)
                             {
-                            key = "YOUR_ALPHAVANTAGE_API_KEY";
                             checkurl = $"https://www.alphavantage.co/query?function=TIME_SERIES_DAILY&symbol={convertedTick}&outputsize=compact&apikey={key}";
 
                             }
@@ -523,7 +525,6 @@ namespace Stock_Analysis
                             // daily prices that gets saved.
                             Startdate = Conversions.ToString(DateTime.Today.AddDays(-365.0));
                             EndDate = Conversions.ToString(DateTime.Today);
-                            key = "YOUR_TIINGO_API_KEY";
                             checkurl = $"https://api.tiingo.com/tiingo/daily/{convertedTick}/prices?startDate={Startdate:yyyyMMdd}&endDate={EndDate:yyyyMMdd}&token={key}";
                             }
                         else if (Operators.CompareString(myAPIProvider, "Stooq", false) == 0)
@@ -576,19 +577,23 @@ namespace Stock_Analysis
                         catch (Exception ex)
                             {
                             {
-                                // A failed request or read shows the message and ends the check.
-                                // The loading form stays open on this path.
+                                // A failed request or read shows the message and ends the check,
+                                // closing the loading form and restoring the cursor.
+                                Stock_Analysis.My.MyProject.Forms.frmLoading.Close();
+                                this.Cursor = Cursors.Default;
                                 Interaction.MsgBox(ex.Message, MsgBoxStyle.ApplicationModal, null);
                                 return;
                                 }
                             }
                         }
 
-                    // This compares against null, so an empty reply that survived the rotation
-                    // does not stop the flow here.
+                    // CompareString counts null and an empty string as equal, so an empty reply
+                    // that survived the rotation ends the check here.
                     if (Operators.CompareString(jsonString, null, false) == 0)
                         {
                         {
+                            Stock_Analysis.My.MyProject.Forms.frmLoading.Close();
+                            this.Cursor = Cursors.Default;
                             Interaction.MsgBox("Invalid Company or Key", MsgBoxStyle.ApplicationModal, null);
                         }
 
@@ -608,7 +613,7 @@ namespace Stock_Analysis
 
                 catch (Exception ex)
                     {
-                    Stock_Analysis.My.MyProject.Forms.TradingEngine.Cursor = Cursors.Default;
+                    this.Cursor = Cursors.Default;
                     Stock_Analysis.My.MyProject.Forms.frmLoading.Close();
                     Interaction.MsgBox(ex.Message, MsgBoxStyle.ApplicationModal, null);
                     return;
@@ -652,9 +657,10 @@ namespace Stock_Analysis
 
                     foreach (var entry in timeSeries)
                         {
-                        // DateTime.Parse reads the value with the current culture. The date is
-                        // then written back in yyyy-MM-dd form.
-                        DateTime date = DateTime.Parse( entry.GetProperty("date").GetString());
+                        // DateTime.Parse reads the value with the current culture and keeps the
+                        // service's UTC day, which local time would move back a day west of UTC.
+                        // The date is then written back in yyyy-MM-dd form.
+                        DateTime date = DateTime.Parse( entry.GetProperty("date").GetString(), null, System.Globalization.DateTimeStyles.AdjustToUniversal);
                         decimal open = entry.GetProperty("open").GetDecimal();
                         decimal high = entry.GetProperty("high").GetDecimal();
                         decimal low = entry.GetProperty("low").GetDecimal();
@@ -684,9 +690,9 @@ namespace Stock_Analysis
                     {
                     File.Create(path).Dispose();
                     }
-                // The writer opens in append mode, so rows already in the file are kept and the
-                // new rows go after them.
-                using (StreamWriter csv = new StreamWriter(path, true))
+                // The writer overwrites the file, so a check run again for the same company
+                // leaves one year of rows, not a second copy after the first.
+                using (StreamWriter csv = new StreamWriter(path, false))
                     {
                     // Joining a single StringBuilder yields just its text. Each row already ends
                     // with a newline from AppendLine.
@@ -698,7 +704,7 @@ namespace Stock_Analysis
             catch (Exception ex)
                 {
                 {
-                    Stock_Analysis.My.MyProject.Forms.TradingEngine.Cursor = Cursors.Default;
+                    this.Cursor = Cursors.Default;
                     Stock_Analysis.My.MyProject.Forms.frmLoading.Close();
                     Interaction.MsgBox(ex.Message, MsgBoxStyle.ApplicationModal, null);
                     return;
@@ -724,14 +730,13 @@ namespace Stock_Analysis
 
             try
                 {
-                // When the list file is missing, this call only creates it empty. The entered
-                // company is written only when the file already exists.
+                // When the list file is missing, this call creates it empty. The entered company
+                // is then written in either case.
                 if (!CompaniesFileExists)
                     {
                     File.Create(Companies_File).Close();
                     }
 
-                else
                     {
                         Companies = Name + "," + Code;
                         // Ensure the file ends with a newline
@@ -794,10 +799,10 @@ namespace Stock_Analysis
                         {
                         Companies = reader.ReadLine();
 
-                        // This uses the same substring rule as the existence check, so every line
-                        // containing the name anywhere is dropped. Blank lines are dropped too,
+                        // This uses the same name rule as the existence check, so only the line
+                        // whose name field is the name is dropped. Blank lines are dropped too,
                         // which means the rewrite also compacts the file.
-                        if (Strings.InStr(Strings.UCase(Companies), Strings.UCase(Name), CompareMethod.Binary) == 0)
+                        if (Operators.CompareString(Strings.UCase(Strings.Split(Companies, ",")[0]), Strings.UCase(Name), false) != 0)
                             {
                             if (!string.IsNullOrWhiteSpace(Companies))
                                 {
@@ -844,7 +849,7 @@ namespace Stock_Analysis
             }
 
 
-      public void KeyPress_Handler(System.Object sender, KeyEventArgs e)
+      public async void KeyPress_Handler(System.Object sender, KeyEventArgs e)
             {
 
             e.Handled = true;
@@ -854,19 +859,22 @@ namespace Stock_Analysis
                 {
                 ProcessTabKey(true);
 
-                // A check runs only when a code has been typed. A name alone does nothing except
-                // keep focus on the name box.
-                if ((Operators.CompareString(txt_Code.Text, "", false) != 0) == true)
+                // A check runs only when a name and a code have been typed. Otherwise focus goes
+                // back to the name box when that is empty.
+                if ((Operators.CompareString(txt_Code.Text, "", false) != 0 & Operators.CompareString(Txt_Name.Text, "", false) != 0) == true)
                     {
-                    Check_Company();
-                    if (Exists == true)
+                    // The check enables Delete when the user chose to delete a listed company
+                    // and Add after a good reply; a No or a failed check enables neither. Focus
+                    // goes to the button the check enabled.
+                    await Check_Company();
+                    if (Btn_Delete.Enabled)
                         {
                         Btn_Add.Enabled = false;
                         Btn_Delete.Enabled = true;
                         Btn_Delete.Select();
 
                         }
-                    else
+                    else if (Btn_Add.Enabled)
                         {
                         Btn_Add.Enabled = true;
                         Btn_Delete.Enabled = false;

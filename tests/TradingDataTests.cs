@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -89,7 +90,11 @@ namespace Stock_Analysis.Tests
             Form1 form = await Ui.Start();
             AddCompany window = OpenAddCompanies(form, "IBM", "ibm.us");
             await window.Check_Company();
-            Assert.All(File.ReadAllLines(PriceFile("IBM")), row => Assert.Matches(Row, row));
+            string[] rows = File.ReadAllLines(PriceFile("IBM"));
+            Assert.All(rows, row => Assert.Matches(Row, row));
+            // A second check writes the same year again, not a copy after it.
+            await window.Check_Company();
+            Assert.Equal(rows, File.ReadAllLines(PriceFile("IBM")));
             ButtonOf(window, "Add").PerformClick();
             ButtonOf(window, "Exit").PerformClick();
             Assert.Contains("IBM", form.cmb_Companies.Items.Cast<string>());
@@ -100,6 +105,78 @@ namespace Stock_Analysis.Tests
             ButtonOf(window, "Delete").PerformClick();
             ButtonOf(window, "Exit").PerformClick();
             Assert.DoesNotContain("IBM", form.cmb_Companies.Items.Cast<string>());
+        });
+
+        [Fact]
+        public void AddCompanies_TellsACompanyFromOneWhoseNameHoldsItsName() => Ui.Run(async () =>
+        {
+            Form1 form = await Ui.Start();
+            string list = LoadTradingData.DataPath + @"Companies\Companies.csv";
+            File.AppendAllLines(list, new[] { "Meta Materials,mmat.us" });
+            Ui.Answer("No");
+            AddCompany window = OpenAddCompanies(form, "Meta", "meta.us");
+            await window.Check_Company();
+            ButtonOf(window, "Add").PerformClick();
+            ButtonOf(window, "Exit").PerformClick();
+            Assert.Contains("Meta,meta.us", File.ReadAllLines(list));
+
+            Ui.Answer("Yes");
+            window = OpenAddCompanies(form, "Meta", "meta.us");
+            await window.Check_Company();
+            ButtonOf(window, "Delete").PerformClick();
+            Assert.DoesNotContain("Meta,meta.us", File.ReadAllLines(list));
+            Assert.Contains("Meta Materials,mmat.us", File.ReadAllLines(list));
+        });
+
+        [Fact]
+        public void AddCompanies_EnterOnAListedCompanyAnsweredNo_LeavesDeleteOff() => Ui.Run(async () =>
+        {
+            Form1 form = await Ui.Start();
+            AddCompany window = OpenAddCompanies(form, "Apple", "aapl.us");
+            Ui.Answer("No");
+            window.KeyPress_Handler(window, new KeyEventArgs(Keys.Enter));
+            Assert.False(ButtonOf(window, "Delete").Enabled);
+        });
+
+        [Fact]
+        public void AddCompanies_WritesTheCompanyWhenTheListFileIsMissing() => Ui.Run(async () =>
+        {
+            Form1 form = await Ui.Start();
+            string list = LoadTradingData.DataPath + @"Companies\Companies.csv";
+            File.Delete(list);
+            AddCompany window = OpenAddCompanies(form, "IBM", "ibm.us");
+            await window.Check_Company();
+            ButtonOf(window, "Add").PerformClick();
+            Assert.Equal(new[] { "IBM,ibm.us" }, File.ReadAllLines(list));
+        });
+
+        [Fact]
+        public void AddCompaniesCheck_SendsTheProvidersKey() => Ui.Run(async () =>
+        {
+            var provider = new TcpListener(IPAddress.Loopback, 0);
+            provider.Start();
+            string dataUrl = Environment.GetEnvironmentVariable("STOCKTRADER_DATA_URL");
+            Environment.SetEnvironmentVariable("STOCKTRADER_DATA_URL", "http://" + provider.LocalEndpoint);
+            try
+            {
+                Form1 form = Program("Tiingo");
+                form.APIKey = "my-key";
+                var window = new AddCompany();
+                window.NewCompany("");
+                TextBox[] boxes = window.Controls.OfType<TextBox>().ToArray();
+                boxes[0].Text = "Nvidia";
+                boxes[1].Text = "nvda.us";
+                Ui.Answer("OK");
+                Task check = window.Check_Company();
+                using (TcpClient request = await provider.AcceptTcpClientAsync())
+                    Assert.Contains("&token=my-key ", new StreamReader(request.GetStream()).ReadLine());
+                await check;
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("STOCKTRADER_DATA_URL", dataUrl);
+                provider.Stop();
+            }
         });
 
         [Theory]
@@ -123,6 +200,16 @@ namespace Stock_Analysis.Tests
             AddCompany window = OpenAddCompanies(form, "Nothing", "zzzz.us");
             await window.Check_Company();
             Assert.False(File.Exists(PriceFile("Nothing")));
+            Assert.False(ButtonOf(window, "Add").Enabled);
+
+            // After a good check, a failed one turns Add off again.
+            TextBox[] boxes = window.Controls.OfType<TextBox>().ToArray();
+            boxes[0].Text = "IBM";
+            boxes[1].Text = "ibm.us";
+            await window.Check_Company();
+            boxes[0].Text = "Nothing";
+            boxes[1].Text = "zzzz.us";
+            await window.Check_Company();
             Assert.False(ButtonOf(window, "Add").Enabled);
         });
     }

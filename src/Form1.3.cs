@@ -100,19 +100,20 @@ namespace Stock_Analysis
                 while (!reader.EndOfStream)
                 {
                     line = reader.ReadLine();               // read the next row in the file
-                    // InStr is a case-sensitive substring test, so every row that contains the
-                    // name anywhere is dropped, not only an exact match.
-                    if (Strings.InStr(line, Company, Microsoft.VisualBasic.CompareMethod.Binary) == 0)       // keep rows that don't contain the company
+                    // Only the row whose name (its first field) is the company is dropped.
+                    if (line.Split(',')[0] != Company)       // keep the other companies' rows
                         sList.Add(line);                    // store the line
                 }
             }
             // Write to the file again
             File.WriteAllLines(path, sList);
             cmb_Companies.Items.Remove(Company);
-            // Assumes at least one company remains in the combo box after removal; the first one
-            // becomes Company1.
-            Company1 = Conversions.ToString(cmb_Companies.Items[0]);
-            Chart1.ChartAreas["Area1"].AxisY.Title = Company1;
+            // The first company left becomes Company1; with none left, Company1 stays as it was.
+            if (cmb_Companies.Items.Count > 0)
+                Company1 = Conversions.ToString(cmb_Companies.Items[0]);
+            // With no chart box ticked there is no Area1 to title.
+            if (Chart1.ChartAreas.IndexOf("Area1") != -1)
+                Chart1.ChartAreas["Area1"].AxisY.Title = Company1;
         }
 
         /// <summary>
@@ -155,11 +156,13 @@ namespace Stock_Analysis
                 Start_Date = Startdate;
                 End_Date = EndDate;
                 // At least 16 points are enforced by moving the start back. For example,
-                // StartIndex 20 and EndIndex 10 give 10, so StartIndex becomes 26. Assumes the
-                // list has an item at that index.
+                // StartIndex 20 and EndIndex 10 give 10, so StartIndex becomes 26. Near the oldest
+                // date the start stops at the last item and the end moves forward instead.
                 if (StartIndex - EndIndex < 16)
                 {
-                    StartIndex = EndIndex + 16;
+                    StartIndex = Math.Min(EndIndex + 16, lb_c1Dates.Items.Count - 1);
+                    EndIndex = Math.Max(StartIndex - 16, 0);
+                    End_Date = Conversions.ToDate(lb_c1Dates.Items[EndIndex]);
                     Start_Date = Conversions.ToDate(lb_c1Dates.Items[StartIndex]);
                     lb_c1Dates.SelectedIndex = StartIndex;
                     Interaction.MsgBox("Must have at least 16 Data Points.\r\nSetting Start date to " + Conversions.ToString(Start_Date), MsgBoxStyle.ApplicationModal);
@@ -224,10 +227,8 @@ namespace Stock_Analysis
             {
                 Company1 = cmb_Companies.Items[0].ToString();
                 Save_State();  // store company 1
+                cmb_Companies.Text = cmb_Companies.Items[0].ToString();
             }
-            // Assumes the new region has at least one company; the Count check above guards only
-            // the save.
-            cmb_Companies.Text = cmb_Companies.Items[0].ToString();
             LoadThis();
             PlotChart();
         }
@@ -398,10 +399,10 @@ namespace Stock_Analysis
 
                 var roc7o = new List<float>();
                 // Both lists have the same length as pList, so index i is valid in all three lists
-                // across the loop.
-                roc7o = PlotSMA("SMA_7", pList, 7);
+                // across the loop. They are only values: no chart series is made or restyled.
+                roc7o = Technical_Indicators.SMA(pList, 7);
                 var roc30 = new List<float>();
-                roc30 = PlotSMA("SMA_30", pList, 30);
+                roc30 = Technical_Indicators.SMA(pList, 30);
                 int Last = pList.Count - 1;
                 // The loop starts at 1 because each step compares the previous SMA7 − SMA30 gap
                 // with the current one.
@@ -523,7 +524,7 @@ namespace Stock_Analysis
                 {
                     Chart1.Series["c2SMA_Close"].Points.AddXY(i, c2Plots[i]);
                     Chart1.Series["c2SMA_Close"].Points[i].AxisLabel = string.Format("Day {0}", i + 1);
-                    c1yValues.Add(c2Plots[i]);
+                    c2yValues.Add(c2Plots[i]);
                     i = i + 1;
                 }
 
@@ -575,7 +576,7 @@ namespace Stock_Analysis
                     {
                         Chart1.Series["c2SMA_7"].Points.AddXY(i, c2Plots[i]);
                         Chart1.Series["c2SMA_7"].Points[i].AxisLabel = string.Format("Day {0}", i + 1);
-                        c1yValues.Add(c2Plots[i]);
+                        c2yValues.Add(c2Plots[i]);
                         i = i + 1;
                     }
                 }

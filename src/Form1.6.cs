@@ -3,6 +3,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using Stock_Analysis.My;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -105,9 +106,9 @@ namespace Stock_Analysis
 
 
                 // CheckIfCurrentData returns an object, so its result goes through late-bound Not
-                // and ToBoolean. When that check comes back false, the picker's first entry
-                // replaces Company1.
-                if (Conversions.ToBoolean(RuntimeHelpers.GetObjectValue(Operators.NotObject(RuntimeHelpers.GetObjectValue(RuntimeHelpers.GetObjectValue(CheckIfCurrentData(Company1)))))))
+                // and ToBoolean. When that check comes back false and a company is left in the
+                // picker, the picker's first entry replaces Company1.
+                if (Conversions.ToBoolean(RuntimeHelpers.GetObjectValue(Operators.NotObject(RuntimeHelpers.GetObjectValue(RuntimeHelpers.GetObjectValue(CheckIfCurrentData(Company1)))))) & cmb_Companies.Items.Count > 0)
                 {
                     // No new data
                     Company1 = Conversions.ToString(RuntimeHelpers.GetObjectValue(cmb_Companies.Items[0]));
@@ -164,10 +165,9 @@ namespace Stock_Analysis
                     }
                 }
 
-                // Starting from lst_dates.Count - 1 keeps the common length one below the number
-                // of dated rows even when every other list is longer. Example: 200 dates with 200
-                // values in each series trims everything to 199.
-                var minCount = Math.Min(lst_dates.Count - 1, lst_c1data.Count);
+                // The common length is the shortest list. Example: 200 dates with 200 values in
+                // each series keeps all 200.
+                var minCount = Math.Min(lst_dates.Count, lst_c1data.Count);
                 minCount = Math.Min(minCount, lst_c1Closing.Count);
                 minCount = Math.Min(minCount, lst_c1volume.Count);
                 minCount = Math.Min(minCount, lst_c1high.Count);
@@ -331,8 +331,6 @@ namespace Stock_Analysis
                     Common_Procedures.TrimList(lst_c2high, counts);
                     Common_Procedures.TrimList(lst_c2low, counts);
                 }
-
-                Cursor = Cursors.Default;
             }
             catch (Exception ex1)
             {
@@ -342,6 +340,7 @@ namespace Stock_Analysis
                 ProjectData.ClearProjectError();
             }
 
+            Cursor = Cursors.Default;
             Generate_Company_DataLists(Startdate, EndDate);
         }
 
@@ -366,10 +365,10 @@ namespace Stock_Analysis
                 startdate =Conversions.ToDate( oneyear.ToString("yyyy-MM-dd"));
                 enddate = Conversions.ToDate(now.ToString("yyyy-MM-dd"));
             }
-            // Amend order for String comparisons
-            sdt = Strings.Split(Conversions.ToString(startdate), "/", -1, CompareMethod.Binary);
+            // Amend order for String comparisons (written day first whatever the machine's culture)
+            sdt = Strings.Split(startdate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "/", -1, CompareMethod.Binary);
             start_date = sdt[2] + "-" + sdt[1] + "-" + sdt[0];
-            edt = Strings.Split(Conversions.ToString(enddate), "/", -1, CompareMethod.Binary);
+            edt = Strings.Split(enddate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), "/", -1, CompareMethod.Binary);
             end_date = edt[2] + "-" + edt[1] + "-" + edt[0];
             d1 = 0;
             d2 = 0;
@@ -550,9 +549,12 @@ namespace Stock_Analysis
                 cmb_Companies.Items.Clear();
                 foreach (var comp in allCompanies)
                     cmb_Companies.Items.Add((object)comp);
-                // If no company qualified, the picker is empty and Items[0] throws.
-                cmb_Companies.Text = RuntimeHelpers.GetObjectValue(cmb_Companies.Items[0]).ToString();
-                Company1 = cmb_Companies.Text;
+                // If no company qualified, the picker is empty and Company1 stays as it was.
+                if (cmb_Companies.Items.Count > 0)
+                {
+                    cmb_Companies.Text = RuntimeHelpers.GetObjectValue(cmb_Companies.Items[0]).ToString();
+                    Company1 = cmb_Companies.Text;
+                }
             }
             // The method always returns null, so callers get no task array to await.
             return null;

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Stock_Analysis.My;
@@ -75,6 +77,12 @@ namespace Stock_Analysis.Tests
             await Ui.Until(() => form.Chart1.ChartAreas.IndexOf("Area1") >= 0 && form.Chart1.ChartAreas["Area1"].AxisY.Title == "Amazon");
             Assert.Equal("Amazon", form.Company1);
             Assert.Equal(float.Parse(File.ReadAllLines(PriceFile("Amazon")).Last().Split(',')[4]), form.lst_c1Closing.Last());
+
+            // A company without a price file gets it downloaded, and the new prices are shown.
+            File.Delete(PriceFile("Apple"));
+            Ui.Pick(form, "Apple");
+            await Ui.Until(() => form.Chart1.ChartAreas.IndexOf("Area1") >= 0 && form.Chart1.ChartAreas["Area1"].AxisY.Title == "Apple");
+            Assert.Equal(float.Parse(File.ReadAllLines(PriceFile("Apple")).Last().Split(',')[4]), form.lst_c1Closing.Last());
         });
 
         [Fact]
@@ -84,10 +92,26 @@ namespace Stock_Analysis.Tests
             Ui.Box(form, "Closing").Checked = true;
             string[] rows = File.ReadAllLines(PriceFile("Amazon"));
             File.WriteAllLines(PriceFile("Amazon"), rows.Take(rows.Length - 30));
+            File.AppendAllLines(LoadTradingData.DataPath + @"Companies\Companies.csv", new[] { "Amazon Fresh,amzn.us" });
             Ui.Answer("No", "OK");
             Ui.Pick(form, "Amazon");
             await Ui.Until(() => !form.cmb_Companies.Items.Contains("Amazon"));
-            Assert.DoesNotContain(File.ReadAllLines(LoadTradingData.DataPath + @"Companies\Companies.csv"), line => line.StartsWith("Amazon"));
+            Assert.Equal(new[] { "Apple,aapl.us", "Microsoft,msft.us", "Amazon Fresh,amzn.us" }, File.ReadAllLines(LoadTradingData.DataPath + @"Companies\Companies.csv"));
+        });
+
+        [Fact]
+        public void DroppingTheLastCompanyWithNoRecentData_ShowsNoError() => Ui.Run(async () =>
+        {
+            Form1 form = await Ui.Start();
+            File.WriteAllLines(LoadTradingData.DataPath + @"Companies\Companies.csv", new[] { "Amazon,amzn.us" });
+            form.LoadCompanies();
+            string[] rows = File.ReadAllLines(PriceFile("Amazon"));
+            File.WriteAllLines(PriceFile("Amazon"), rows.Take(rows.Length - 30));
+            // Only the question is answered: an error box would stay open and the pick never end.
+            Ui.Answer("No");
+            Ui.Pick(form, "Amazon");
+            await Ui.Until(() => form.cmb_Companies.Items.Count == 0);
+            Assert.Empty(File.ReadAllLines(LoadTradingData.DataPath + @"Companies\Companies.csv"));
         });
 
         public static IEnumerable<object[]> Indicators()
@@ -176,6 +200,24 @@ namespace Stock_Analysis.Tests
             ClickDate(20);
             ClickDate(15);
             Assert.Equal(17, form.Chart1.Series["SMA_7"].Points.Count);
+
+            // Near the oldest date the range ends later instead, still at 16 days past its start.
+            int oldest = dates.Items.Count - 1;
+            ClickDate(oldest);
+            ClickDate(oldest - 2);
+            Assert.Equal(17, form.Chart1.Series["SMA_7"].Points.Count);
+            Assert.Equal(DateTime.Parse((string)dates.Items[oldest - 16]), form.lst_dates.Last());
+
+            // A month-first culture gives the same range.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                ClickDate(40);
+                ClickDate(10);
+                Assert.Equal(31, form.Chart1.Series["SMA_7"].Points.Count);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         });
 
         [Fact]

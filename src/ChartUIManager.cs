@@ -75,19 +75,21 @@ namespace Stock_Analysis
             // 96 DPI is 100%, so 144 DPI gives 1.5 and 8pt labels become 12pt.
             float scale = form.DeviceDpi / 96f;
 
+            // The fonts replaced here are disposed, so each DPI change does not leave the last
+            // set of font handles behind.
             foreach (ChartArea area in chart.ChartAreas)
             {
-                area.AxisX.LabelStyle.Font = new Font("Segoe UI", 8f * scale);
-                area.AxisY.LabelStyle.Font = new Font("Segoe UI", 8f * scale);
-                area.AxisX.TitleFont = new Font("Segoe UI", 9f * scale, FontStyle.Bold);
-                area.AxisY.TitleFont = new Font("Segoe UI", 9f * scale, FontStyle.Bold);
+                using (area.AxisX.LabelStyle.Font) area.AxisX.LabelStyle.Font = new Font("Segoe UI", 8f * scale);
+                using (area.AxisY.LabelStyle.Font) area.AxisY.LabelStyle.Font = new Font("Segoe UI", 8f * scale);
+                using (area.AxisX.TitleFont) area.AxisX.TitleFont = new Font("Segoe UI", 9f * scale, FontStyle.Bold);
+                using (area.AxisY.TitleFont) area.AxisY.TitleFont = new Font("Segoe UI", 9f * scale, FontStyle.Bold);
             }
 
             foreach (var series in chart.Series)
-                series.Font = new Font("Segoe UI", 8f * scale);
+                using (series.Font) series.Font = new Font("Segoe UI", 8f * scale);
 
             foreach (var legend in chart.Legends)
-                legend.Font = new Font("Segoe UI", 8f * scale);
+                using (legend.Font) legend.Font = new Font("Segoe UI", 8f * scale);
         }
 
         public static void HandleResize(Chart chart)

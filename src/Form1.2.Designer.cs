@@ -43,7 +43,7 @@ namespace Stock_Analysis
                 {
                     this.Chart1.Series["c2SMA_20"].Points.AddXY(this.i, this.c2Plots[this.i]);
                     this.Chart1.Series["c2SMA_20"].Points[this.i].AxisLabel = string.Format("Day {0}", this.i + 1);
-                    this.c1yValues.Add(this.c2Plots[this.i]);
+                    this.c2yValues.Add(this.c2Plots[this.i]);
                 }
                 if (this.ChBuy)
                     this.Plot_BuySellIndicators("Area2", this.c2Plots);
@@ -89,7 +89,7 @@ namespace Stock_Analysis
                 {
                     this.Chart1.Series["c2SMA_30"].Points.AddXY(this.i, this.c2Plots[this.i]);
                     this.Chart1.Series["c2SMA_30"].Points[this.i].AxisLabel = string.Format("Day {0}", this.i + 1);
-                    this.c1yValues.Add(this.c2Plots[this.i]);
+                    this.c2yValues.Add(this.c2Plots[this.i]);
                 }
                 if (this.ChBuy)
                     this.Plot_BuySellIndicators("Area2", this.c2Plots);

@@ -38,7 +38,7 @@ public partial class Form1 : Form
         {
             if (IwantData.Count <= Period)
             {
-                int xc = IwantData.Count - 30;
+                int xc = IwantData.Count - 1;
                 if (xc < 3)
                     return;
                 Period = xc;
@@ -137,6 +137,9 @@ public partial class Form1 : Form
                 Chart1.Series["c2Bollinger_Lower"].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
                 Chart1.Series["c2Bollinger_Lower"].Color = Color.Red;
                 Chart1.Series["c2Bollinger_Lower"].BorderWidth = 2;
+                Chart1.Series["c2Bollinger_Middle"].Points.Clear();
+                Chart1.Series["c2Bollinger_Upper"].Points.Clear();
+                Chart1.Series["c2Bollinger_Lower"].Points.Clear();
 
                 IwantData = lst_c2Closing;
 

@@ -120,6 +120,7 @@ namespace Stock_Analysis
                 }
 
                 Series sc1Vol = Chart1.Series["c1Vol"];
+                sc1Vol.Points.Clear();
                 sc1Vol.ChartType = SeriesChartType.Column;
                 sc1Vol.ChartArea = "c1VolArea";
                 sc1Vol.BorderWidth = 2;
@@ -151,6 +152,7 @@ namespace Stock_Analysis
                     }
 
                     Series sc2Vol = Chart1.Series["c2Vol"];
+                    sc2Vol.Points.Clear();
                     sc2Vol.ChartType = SeriesChartType.Column;
                     sc2Vol.ChartArea = "c2VolArea";
                     sc2Vol.BorderWidth = 2;
@@ -196,6 +198,7 @@ namespace Stock_Analysis
                 }
 
                 Series sc1Williams = Chart1.Series["c1Williams"];
+                sc1Williams.Points.Clear();
                 sc1Williams.ChartType = SeriesChartType.Column;
                 sc1Williams.ChartArea = "c1WilliamsArea";
                 sc1Williams.BorderWidth = 2;
@@ -229,6 +232,7 @@ namespace Stock_Analysis
                     }
 
                     Series sc2Williams = Chart1.Series["c2Williams"];
+                    sc2Williams.Points.Clear();
                     sc2Williams.ChartType = SeriesChartType.Column;
                     sc2Williams.ChartArea = "c2WilliamsArea";
                     sc2Williams.BorderWidth = 2;

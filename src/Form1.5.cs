@@ -88,6 +88,8 @@ namespace Stock_Analysis
                 if (hit.Series != null)
                     SeriesName = hit.Series.Name;
 
+                foreach (TextAnnotation old in chart.Annotations.OfType<TextAnnotation>())
+                    old.Font.Dispose();
                 chart.Annotations.Clear();
                 ChartArea ca = chart.ChartAreas[0];
                 float dataX = (float)ca.AxisX.PixelPositionToValue(e.X);
@@ -272,8 +274,8 @@ namespace Stock_Analysis
             if (sma30.Count < ptCount)
                 ptCount = sma30.Count;
             // These lists are filled with one entry per slope point, positive values in one and
-            // magnitudes of negatives in the other with 0 in the unused slot. They are shared by
-            // both companies, so the second company appends to what the first one added.
+            // magnitudes of negatives in the other with 0 in the unused slot. The second company
+            // starts them again, so its signals read its own values.
             var maPosValues = new List<float>();
             var maNegValues = new List<float>();
 
@@ -398,8 +400,7 @@ namespace Stock_Analysis
                 maslope = PlotMovingAverageSlope(sma7, 2, 2);
                 ADX(lst_c2high, lst_c2low, lst_c2Closing, Days);
                 List<float> iCloseOpenDiff = new List<float>();
-                // This call passes Days as the third argument, while the company 1 block passes 7.
-                List<float> rsi = PlotMovingAverageSlope(sma7, 2, Days);
+                List<float> rsi = PlotMovingAverageSlope(sma7, 2, 7);
                 // ✅ Explicitly define Green & Red Series
                 Chart1.Series["c2MAS"].Color = Color.Green;
                 Chart1.Series["c2MAS"].ChartArea = "c2MAS";
@@ -407,6 +408,8 @@ namespace Stock_Analysis
                 List<int> TradeSignals = new List<int>();
                 {
                     var withBlock = Chart1.Series["c2MAS"];
+                    maPosValues = new List<float>();
+                    maNegValues = new List<float>();
                     for (int i = 0, loopTo = rsi.Count - 1; i <= loopTo; i++)
                     {
                         withBlock.Points.AddXY(i, rsi[i]);

@@ -341,7 +341,7 @@ namespace Stock_Analysis
             }
 
             // configure all checkboxes 
-            foreach (Control ctrl in this.Controls)
+            foreach (Control ctrl in pnl_Main.Controls)
             {
                 if (ctrl is CheckBox)
                 {

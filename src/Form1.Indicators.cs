@@ -203,9 +203,9 @@ namespace Stock_Analysis
                     for (i = Period - 1; i <= YV.Count - 1; i++)
                     {
                         Chart1.Series["c2Bollinger_Middle"].Points.AddXY(i, Middle[i - Period + 1]);
-                        c1yValues.Add(Middle[i - Period + 1]);
+                        c2yValues.Add(Middle[i - Period + 1]);
                         Chart1.Series["c2Bollinger_Upper"].Points.AddXY(i, BolUpper[i - Period + 1]);
-                        c1yValues.Add(BolUpper[i - Period + 1]);
+                        c2yValues.Add(BolUpper[i - Period + 1]);
                         Chart1.Series["c2Bollinger_Lower"].Points.AddXY(i, BolLower[i - Period + 1]);
                         c2yValues.Add(BolLower[i - Period + 1]);
                     }
@@ -268,7 +268,7 @@ namespace Stock_Analysis
                 Chart1.Series["c1_PSAR"].Points.Clear();
 
                 // Remover/Limpar series SAR.
-                if (Chart1.Series.IndexOf("c1sPSAR") > 0)
+                if (Chart1.Series.IndexOf("c1sPSAR") >= 0)
                 {
                     Chart1.Series.Remove(Chart1.Series["c1sPSAR"]);
                 }
@@ -352,7 +352,7 @@ namespace Stock_Analysis
                     Chart1.Series["c2_PSAR"].Points.Clear();
 
                     // Remover/Limpar series SAR.
-                    if (Chart1.Series.IndexOf("c2sPSAR") > 0)
+                    if (Chart1.Series.IndexOf("c2sPSAR") >= 0)
                     {
                         Chart1.Series.Remove(Chart1.Series["c2sPSAR"]);
                     }

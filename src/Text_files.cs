@@ -1460,7 +1460,7 @@ namespace Stock_Analysis
 "\r\n" +
 "Example:" + "\r\n" +
 "Portfolio = $100,000" + "\r\n" +
-"Maximum risk per trade = $1, 0–$2, 0" + "\r\n" +
+"Maximum risk per trade = $1,000–$2,000" + "\r\n" +
 "This prevents one bad trade from causing serious damage." + "\r\n" +
 "\r\n" +
 "3. Always Use Stop Losses" + "\r\n" +

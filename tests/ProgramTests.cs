@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Stock_Analysis.My;
@@ -147,6 +148,19 @@ namespace Stock_Analysis.Tests
         });
 
         [Fact]
+        public void Bollinger_OnACompanyWithFewerPricesThanThePeriod_DrawsBandsOverTheDaysThereAre() => Ui.Run(async () =>
+        {
+            Form1 form = await Ui.Start();
+            string[] rows = File.ReadAllLines(PriceFile("Amazon"));
+            File.WriteAllLines(PriceFile("Amazon"), rows.Take(1).Concat(rows.Skip(rows.Length - 6)));
+            Ui.Box(form, "Bollinger").Checked = true;
+            Ui.Pick(form, "Amazon");
+            await Ui.Until(() => form.Chart1.ChartAreas.IndexOf("Area1") >= 0 && form.Chart1.ChartAreas["Area1"].AxisY.Title == "Amazon");
+            Assert.InRange(form.lst_c1Closing.Count, 4, 7);
+            AssertValues(form.Chart1.Series["c1Bollinger_Middle"], SMA(form.lst_c1Closing, form.lst_c1Closing.Count - 1));
+        });
+
+        [Fact]
         public void BuySell_MarksWhereSma7CrossesSma30() => Ui.Run(async () =>
         {
             Form1 form = await Ui.Start();
@@ -236,6 +250,45 @@ namespace Stock_Analysis.Tests
             form.CompareButton.PerformClick();
             Assert.Equal("Compare Companies", form.CompareButton.Text);
             Assert.Equal(-1, form.Chart1.ChartAreas.IndexOf("Area2"));
+        });
+
+        /// <summary>Starts with one box ticked and compares with another company until its series is drawn.</summary>
+        private static async Task<Form1> StartComparing(string box, string secondSeries)
+        {
+            Form1 form = await Ui.Start();
+            Ui.Box(form, box).Checked = true;
+            form.CompareButton.PerformClick();
+            Ui.Pick(form, form.cmb_Companies.Items.Cast<string>().First(name => name != form.Company1));
+            await Ui.Until(() => form.Chart1.Series.IndexOf(secondSeries) >= 0);
+            return form;
+        }
+
+        [Fact]
+        public void CompareCompanies_WorksOutTheSecondSlopeAndItsSignalsAsTheFirst() => Ui.Run(async () =>
+        {
+            Form1 form = await StartComparing("Moving Average Slope", "c2MAS");
+            List<float> slope = PlotMovingAverageSlope(SMA(form.lst_c2Closing, 7), 2, 7);
+            AssertValues(form.Chart1.Series["c2MAS"], slope);
+            List<DataPoint> signals = Ui.Points(form.Chart1.Series["c2MASBuy"]).Concat(Ui.Points(form.Chart1.Series["c2MASSell"])).ToList();
+            Assert.NotEmpty(signals);
+            Assert.All(signals, p => Assert.Equal(slope[(int)p.XValue], p.YValues[0], 3));
+        });
+
+        [Fact]
+        public void CompareCompanies_ARangeTooShortForTheSlope_DrawsVolumeAndWilliamsOnce() => Ui.Run(async () =>
+        {
+            Form1 form = await StartComparing("Volume", "c2Vol");
+            Ui.Box(form, "Williams%R").Checked = true;
+            Ui.Box(form, "Moving Average Slope").Checked = true;
+            // 17 days: the slope asks for 20, goes back 200 days and redraws.
+            ListBox dates = form.pnl_Main.Controls.OfType<ListBox>().Single();
+            void ClickDate(int index) { dates.SelectedIndex = index; Ui.Click(dates); }
+            ClickDate(20);
+            ClickDate(10);
+            Assert.Equal(form.lst_c1volume.Count, form.Chart1.Series["c1Vol"].Points.Count);
+            Assert.Equal(form.lst_c2volume.Count, form.Chart1.Series["c2Vol"].Points.Count);
+            Assert.Equal(form.lst_c1Closing.Count, form.Chart1.Series["c1Williams"].Points.Count);
+            Assert.Equal(form.lst_c2Closing.Count, form.Chart1.Series["c2Williams"].Points.Count);
         });
 
         [Fact]

@@ -38,7 +38,7 @@ namespace Stock_Analysis.My
 namespace Stock_Analysis.My.Resources
 {
     /// <summary>
-    /// Holds the program's resources; it has none, and Form1.2.cs imports the namespace.
+    /// Holds the program's resources; it has none, and Form1.Controls.cs imports the namespace.
     /// </summary>
     internal static class Resources
     {

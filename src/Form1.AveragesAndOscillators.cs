@@ -117,7 +117,7 @@ namespace Stock_Analysis
             ser__1.BorderWidth = 2;
             ser__1.Color = System.Drawing.Color.Blue;
 
-            var stoc = Technical_Indicators.Plot_Stochastic(this.lst_c1high, this.lst_c1low, this.lst_c1Closing, 14);
+            var stoc = Technical_Indicators.Stochastic(this.lst_c1high, this.lst_c1low, this.lst_c1Closing, 14);
             if (this.Days <= stoc.Count)
             {
                 this.Days = stoc.Count;
@@ -150,7 +150,7 @@ namespace Stock_Analysis
                 ser__2.BorderWidth = 2;
                 ser__2.Color = System.Drawing.Color.Blue;
 
-                stoc = Technical_Indicators.Plot_Stochastic(this.lst_c2high, this.lst_c2low, this.lst_c2Closing, 14);
+                stoc = Technical_Indicators.Stochastic(this.lst_c2high, this.lst_c2low, this.lst_c2Closing, 14);
                 var loopTo1 = stoc.Count - 1;
                 for (int i = 0; i <= loopTo1; i++)
                 {

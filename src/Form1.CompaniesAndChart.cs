@@ -308,15 +308,15 @@ namespace Stock_Analysis
 
             // This runs after the axes are reset, so the trend arrow is anchored to the final view
             // range of each area rather than a stale one.
-            DetectRisingTrend(lst_c1Closing, "Area1");
+            ShowTrendArrow(lst_c1Closing, "Area1");
             if (Company_2)
-                DetectRisingTrend(lst_c2Closing, "Area2");
+                ShowTrendArrow(lst_c2Closing, "Area2");
             Common_Procedures.Set_lable_Format();
             Chart1.Invalidate();
             Chart1.Update();
         }
 
-        public void DetectRisingTrend(List<float> Lst, string Area)
+        public void ShowTrendArrow(List<float> Lst, string Area)
         {
             // The chart is refreshed first so that ScaleView.ViewMinimum and ViewMaximum hold
             // computed values; before a layout pass they may not reflect the plotted data.
@@ -343,7 +343,7 @@ namespace Stock_Analysis
                 double anchorYSide = Bot + Range * 0.350;
                 double anchorYBot = Bot + Range * 0;
                 // Any result other than "UP", "SIDEWAYS" or "DOWN" adds no annotation.
-                string U = Technical_Indicators.IsRisingTrend(Lst);
+                string U = Technical_Indicators.TrendDirection(Lst);
                 if (U == "UP")
                 {
                     ta.Text = "▲\r\n▲\r\n▲";

@@ -204,7 +204,7 @@ namespace Stock_Analysis
                 sc1Williams.BorderWidth = 2;
                 sc1Williams.Color = Color.Blue;
 
-                List<float> lst = Technical_Indicators.Plot_WilliamsR(lst_c1high, lst_c1low, lst_c1Closing, 14);
+                List<float> lst = Technical_Indicators.WilliamsR(lst_c1high, lst_c1low, lst_c1Closing, 14);
 
                 if (Days <= lst.Count)
                 {
@@ -238,7 +238,7 @@ namespace Stock_Analysis
                     sc2Williams.BorderWidth = 2;
                     sc2Williams.Color = Color.Blue;
 
-                    List<float> lst2 = Technical_Indicators.Plot_WilliamsR(lst_c2high, lst_c2low, lst_c2Closing, 14);
+                    List<float> lst2 = Technical_Indicators.WilliamsR(lst_c2high, lst_c2low, lst_c2Closing, 14);
 
                     for (int j = 0; j <= lst2.Count - 1; j++)
                     {

@@ -249,7 +249,7 @@ namespace Stock_Analysis
             List<float> sma7 = SMA(lst_c1Closing, 7);
             List<float> sma20 = SMA(lst_c1Closing, 20);
             List<float> sma30 = SMA(lst_c1Closing, 30);
-            var maslope = PlotMovingAverageSlope(sma7, 2, 2);
+            var maslope = MovingAverageSlope(sma7, 2, 2);
             ADX(lst_c1high, lst_c1low, lst_c1Closing, Days);
             // The 30-day SMA must give at least 20 points. Otherwise the lists are rebuilt for the
             // last 200 days and, when they now hold enough, the whole chart is redrawn; this call
@@ -304,7 +304,7 @@ namespace Stock_Analysis
                 s6.ChartArea = "c1MAS";
                 s6.ChartType = SeriesChartType.Line;
                 List<float> iCloseOpenDiff = new List<float>();
-                List<float> rsi = PlotMovingAverageSlope(sma7, 2, 7);
+                List<float> rsi = MovingAverageSlope(sma7, 2, 7);
                 // ✅ Explicitly define Green & Red Series
                 Chart1.Series["c1MAS"].Color = Color.Green;
                 Chart1.Series["c1MAS"].ChartArea = "c1MAS";
@@ -397,10 +397,10 @@ namespace Stock_Analysis
                 sma7 = SMA(lst_c2Closing, 7);
                 sma20 = SMA(lst_c2Closing, 20);
                 sma30 = SMA(lst_c2Closing, 30);
-                maslope = PlotMovingAverageSlope(sma7, 2, 2);
+                maslope = MovingAverageSlope(sma7, 2, 2);
                 ADX(lst_c2high, lst_c2low, lst_c2Closing, Days);
                 List<float> iCloseOpenDiff = new List<float>();
-                List<float> rsi = PlotMovingAverageSlope(sma7, 2, 7);
+                List<float> rsi = MovingAverageSlope(sma7, 2, 7);
                 // ✅ Explicitly define Green & Red Series
                 Chart1.Series["c2MAS"].Color = Color.Green;
                 Chart1.Series["c2MAS"].ChartArea = "c2MAS";

@@ -261,7 +261,7 @@ namespace Stock_Analysis
         /// %K = (Close − LowestLow) / (HighestHigh − LowestLow) * 100 over the last N days. The
         /// first N − 1 days are NaN.
         /// </summary>
-        public static List<float> Plot_Stochastic(List<float> high, List<float> low, List<float> close, int period)
+        public static List<float> Stochastic(List<float> high, List<float> low, List<float> close, int period)
         {
             var result = new List<float>();
             for (int i = 0; i <= close.Count - 1; i++)
@@ -285,7 +285,7 @@ namespace Stock_Analysis
         /// it runs from 0 (close at the high) to −100 (close at the low). The first N − 1 days are
         /// NaN.
         /// </summary>
-        public static List<float> Plot_WilliamsR(List<float> high, List<float> low, List<float> close, int period)
+        public static List<float> WilliamsR(List<float> high, List<float> low, List<float> close, int period)
         {
             var result = new List<float>();
             for (int i = 0; i <= close.Count - 1; i++)
@@ -383,7 +383,7 @@ namespace Stock_Analysis
         /// the last `period` slopes that exist (fewer at the start). Days where the moving average
         /// or the day lookback earlier has no value are NaN.
         /// </summary>
-        public static List<float> PlotMovingAverageSlope(List<float> ma, int lookback, int period)
+        public static List<float> MovingAverageSlope(List<float> ma, int lookback, int period)
         {
             var slopes = new List<float>();
             for (int i = 0; i <= ma.Count - 1; i++)
@@ -425,7 +425,7 @@ namespace Stock_Analysis
         /// number (NaN days skipped), taken relative to the mean: slope / |mean| beyond
         /// ±SidewaysBand is UP or DOWN, inside it SIDEWAYS. Fewer than two values give "".
         /// </summary>
-        public static string IsRisingTrend(List<float> values)
+        public static string TrendDirection(List<float> values)
         {
             int n = 0;
             double sumX = 0, sumY = 0;

@@ -59,8 +59,8 @@ namespace Stock_Analysis.Tests
             Same(Technical_Indicators.ROC(close, 3), N, N, N, 20, 18.182f, 40);
             // Day 2: HH 12, LL 9, close 10; day 3: HH 13, LL 9, close 12; day 4: HH 14, LL 9,
             // close 13; day 5: HH 15, LL 11, close 14.
-            Same(Technical_Indicators.Plot_Stochastic(high, low, close, 3), N, N, 100f / 3, 75, 80, 75);
-            Same(Technical_Indicators.Plot_WilliamsR(high, low, close, 3), N, N, -200f / 3, -25, -20, -25);
+            Same(Technical_Indicators.Stochastic(high, low, close, 3), N, N, 100f / 3, 75, 80, 75);
+            Same(Technical_Indicators.WilliamsR(high, low, close, 3), N, N, -200f / 3, -25, -20, -25);
         }
 
         [Fact]
@@ -127,15 +127,15 @@ namespace Stock_Analysis.Tests
         {
             var ma = L(N, N, 10, 11, 13, 16, 20);
             // Slopes over 2 days: NaN until both ends exist, then 3/2, 5/2, 7/2; averaged over 2.
-            Same(Technical_Indicators.PlotMovingAverageSlope(ma, 2, 2), N, N, N, N, 1.5f, 2, 3);
+            Same(Technical_Indicators.MovingAverageSlope(ma, 2, 2), N, N, N, N, 1.5f, 2, 3);
             // A period longer than the data averages the slopes there are.
-            Same(Technical_Indicators.PlotMovingAverageSlope(ma, 2, 200), N, N, N, N, 1.5f, 2, 2.5f);
+            Same(Technical_Indicators.MovingAverageSlope(ma, 2, 200), N, N, N, N, 1.5f, 2, 2.5f);
 
-            Assert.Equal("UP", Technical_Indicators.IsRisingTrend(L(N, N, 10, 11, 12, 13)));
-            Assert.Equal("DOWN", Technical_Indicators.IsRisingTrend(L(13, 12, 11, 10)));
+            Assert.Equal("UP", Technical_Indicators.TrendDirection(L(N, N, 10, 11, 12, 13)));
+            Assert.Equal("DOWN", Technical_Indicators.TrendDirection(L(13, 12, 11, 10)));
             // Slope −0.0002 on a mean of 10.
-            Assert.Equal("SIDEWAYS", Technical_Indicators.IsRisingTrend(L(10, 10.001f, 9.999f, 10)));
-            Assert.Equal("", Technical_Indicators.IsRisingTrend(L(N, 10)));
+            Assert.Equal("SIDEWAYS", Technical_Indicators.TrendDirection(L(10, 10.001f, 9.999f, 10)));
+            Assert.Equal("", Technical_Indicators.TrendDirection(L(N, 10)));
         }
 
         [Fact]

@@ -65,7 +65,7 @@ namespace Stock_Analysis.Tests
             var closes = File.ReadAllLines(PriceFile("Microsoft")).Skip(1).Select(row => float.Parse(row.Split(',')[4])).ToList();
             Assert.Equal(closes.Skip(closes.Count - form.lst_c1Closing.Count), form.lst_c1Closing);
             AssertValues(form.Chart1.Series["SMA_Close"], SMA(form.lst_c1Closing, 30));
-            string arrow = new Dictionary<string, string> { ["UP"] = "▲", ["SIDEWAYS"] = "▶", ["DOWN"] = "▼" }[IsRisingTrend(form.lst_c1Closing)];
+            string arrow = new Dictionary<string, string> { ["UP"] = "▲", ["SIDEWAYS"] = "▶", ["DOWN"] = "▼" }[TrendDirection(form.lst_c1Closing)];
             Assert.Contains(form.Chart1.Annotations.OfType<TextAnnotation>(), a => a.Text.StartsWith(arrow));
         });
 
@@ -130,10 +130,10 @@ namespace Stock_Analysis.Tests
             yield return Row("OBV", "OBV", f => OBV(f.lst_c1Closing, f.lst_c1volume));
             yield return Row("RSI", "RSI", f => RSI(f.lst_c1Closing, 14));
             yield return Row("ADX", "ADX", f => ADX(f.lst_c1high, f.lst_c1low, f.lst_c1Closing, 14));
-            yield return Row("SO", "SO", f => Plot_Stochastic(f.lst_c1high, f.lst_c1low, f.lst_c1Closing, 14));
+            yield return Row("SO", "SO", f => Stochastic(f.lst_c1high, f.lst_c1low, f.lst_c1Closing, 14));
             yield return Row("CCI", "CCI", f => CCI(f.lst_c1high, f.lst_c1low, f.lst_c1Closing, 14));
-            yield return Row("Williams%R", "c1Williams", f => Plot_WilliamsR(f.lst_c1high, f.lst_c1low, f.lst_c1Closing, 14));
-            yield return Row("Moving Average Slope", "c1MAS", f => PlotMovingAverageSlope(SMA(f.lst_c1Closing, 7), 2, 7));
+            yield return Row("Williams%R", "c1Williams", f => WilliamsR(f.lst_c1high, f.lst_c1low, f.lst_c1Closing, 14));
+            yield return Row("Moving Average Slope", "c1MAS", f => MovingAverageSlope(SMA(f.lst_c1Closing, 7), 2, 7));
             yield return Row("Volume", "c1Vol", f => f.lst_c1volume);
             yield return Row("MACD", "c1MACDArea_MACD", f => EMA(f.lst_c1Closing, 12).Zip(EMA(f.lst_c1Closing, 26), (fast, slow) => fast - slow).ToList());
         }
@@ -267,7 +267,7 @@ namespace Stock_Analysis.Tests
         public void CompareCompanies_WorksOutTheSecondSlopeAndItsSignalsAsTheFirst() => Ui.Run(async () =>
         {
             Form1 form = await StartComparing("Moving Average Slope", "c2MAS");
-            List<float> slope = PlotMovingAverageSlope(SMA(form.lst_c2Closing, 7), 2, 7);
+            List<float> slope = MovingAverageSlope(SMA(form.lst_c2Closing, 7), 2, 7);
             AssertValues(form.Chart1.Series["c2MAS"], slope);
             List<DataPoint> signals = Ui.Points(form.Chart1.Series["c2MASBuy"]).Concat(Ui.Points(form.Chart1.Series["c2MASSell"])).ToList();
             Assert.NotEmpty(signals);

@@ -234,11 +234,10 @@ namespace Stock_Analysis
         public object Plot_PSAR()
         {
             object returnValue = default;
-            // These three values are handed to Technical_Indicators.PSAR in this order. Their
-            // meaning depends on how that method reads them.
+            // The acceleration factor starts at start, rises by step and stops at max.
             float step = 0.02f;
-            float max = 0.02f;
-            float start = 0.2f;
+            float start = 0.02f;
+            float max = 0.2f;
 
             Days = (End_Date - Start_Date).Days;
 
@@ -247,8 +246,8 @@ namespace Stock_Analysis
                 Chart1.ChartAreas.Add("Area1");
             }
 
-            List<float> YV1 = lst_c1high;
-            List<float> YV2 = lst_c1low;
+            List<float> highs = lst_c1high;
+            List<float> lows = lst_c1low;
 
             Chart1.ChartAreas["Area1"].AxisY.Title = Company1;
             try
@@ -258,11 +257,11 @@ namespace Stock_Analysis
                     Chart1.Series.Add("c1_PSAR");
                 }
 
-                var switchExpr = Chart1.Series["c1_PSAR"];
-                switchExpr.ChartArea = "Area1";
-                switchExpr.ChartType = SeriesChartType.Line;
-                switchExpr.BorderWidth = 2;
-                switchExpr.Color = Color.Black;
+                var closeSeries = Chart1.Series["c1_PSAR"];
+                closeSeries.ChartArea = "Area1";
+                closeSeries.ChartType = SeriesChartType.Line;
+                closeSeries.BorderWidth = 2;
+                closeSeries.Color = Color.Black;
                 // Points are cleared so the line series can be reused without appending a second
                 // copy of the data.
                 Chart1.Series["c1_PSAR"].Points.Clear();
@@ -273,20 +272,20 @@ namespace Stock_Analysis
                     Chart1.Series.Remove(Chart1.Series["c1sPSAR"]);
                 }
 
-                var TL2 = new Series("c1sPSAR");
-                Chart1.Series.Add(TL2);
+                var sarSeries = new Series("c1sPSAR");
+                Chart1.Series.Add(sarSeries);
                 Chart1.Series["c1sPSAR"].YAxisType = AxisType.Primary;
                 Chart1.Series["c1sPSAR"].ChartArea = "Area1";
                 // When ColourBlue is null, the color falls back to default(Color), which is
                 // Color.Empty.
                 Chart1.Series["c1sPSAR"].Color = (Color)(ColourBlue ?? default(Color));
-                TL2.ChartType = SeriesChartType.Point;
-                TL2.MarkerStyle = MarkerStyle.Diamond;
-                TL2.MarkerSize = 6;
+                sarSeries.ChartType = SeriesChartType.Point;
+                sarSeries.MarkerStyle = MarkerStyle.Diamond;
+                sarSeries.MarkerSize = 6;
                 // PSAR is computed from highs and lows. The closes are then indexed by the same
                 // positions, so lst_c1Closing must hold at least as many items as the result, or
                 // the loop below throws and the message box is shown.
-                float[] ParabolicSAR = (float[])Technical_Indicators.PSAR(YV1, YV2, step, max, start);
+                float[] ParabolicSAR = Technical_Indicators.PSAR(highs, lows, step, start, max);
 
                 if (Days <= ParabolicSAR.Count())
                 {
@@ -298,7 +297,7 @@ namespace Stock_Analysis
                 for (int i = 0; i <= ParabolicSAR.Count() - 1; i++)
                 {
                     Chart1.Series["c1_PSAR"].Points.AddXY(i, lst_c1Closing[i]);
-                    TL2.Points.AddXY(i, ParabolicSAR[i]);
+                    sarSeries.Points.AddXY(i, ParabolicSAR[i]);
                     c1yValues.Add(ParabolicSAR[i]);
                 }
 
@@ -327,15 +326,15 @@ namespace Stock_Analysis
                     Chart1.ChartAreas.Add("Area2");
                 }
 
-                YV1 = lst_c2high;
-                YV2 = lst_c2low;
+                highs = lst_c2high;
+                lows = lst_c2low;
 
                 Chart1.ChartAreas["Area2"].AxisY.Title = Company2;
                 // The parameters are set again to the same values, so company 2 is computed with
                 // the same settings as company 1.
                 step = 0.02f;
-                max = 0.02f;
-                start = 0.2f;
+                start = 0.02f;
+                max = 0.2f;
 
                 try
                 {
@@ -344,11 +343,11 @@ namespace Stock_Analysis
                         Chart1.Series.Add("c2_PSAR");
                     }
 
-                    var switchExpr1 = Chart1.Series["c2_PSAR"];
-                    switchExpr1.ChartArea = "Area2";
-                    switchExpr1.ChartType = SeriesChartType.Line;
-                    switchExpr1.BorderWidth = 2;
-                    switchExpr1.Color = Color.Black;
+                    var closeSeries = Chart1.Series["c2_PSAR"];
+                    closeSeries.ChartArea = "Area2";
+                    closeSeries.ChartType = SeriesChartType.Line;
+                    closeSeries.BorderWidth = 2;
+                    closeSeries.Color = Color.Black;
                     Chart1.Series["c2_PSAR"].Points.Clear();
 
                     // Remover/Limpar series SAR.
@@ -357,22 +356,22 @@ namespace Stock_Analysis
                         Chart1.Series.Remove(Chart1.Series["c2sPSAR"]);
                     }
 
-                    var TL2 = new Series("c2sPSAR");
-                    Chart1.Series.Add(TL2);
+                    var sarSeries = new Series("c2sPSAR");
+                    Chart1.Series.Add(sarSeries);
                     Chart1.Series["c2sPSAR"].ChartArea = "Area2";
                     Chart1.Series["c2sPSAR"].Color = (Color)(ColourBlue ?? default(Color));
                     Chart1.Series["c2sPSAR"].YAxisType = AxisType.Primary;
-                    TL2.ChartType = SeriesChartType.Point;
-                    TL2.MarkerStyle = MarkerStyle.Diamond;
-                    TL2.MarkerSize = 6;
-                    float[] ParabolicSAR = (float[])Technical_Indicators.PSAR(YV1, YV2, step, max, start);
+                    sarSeries.ChartType = SeriesChartType.Point;
+                    sarSeries.MarkerStyle = MarkerStyle.Diamond;
+                    sarSeries.MarkerSize = 6;
+                    float[] ParabolicSAR = Technical_Indicators.PSAR(highs, lows, step, start, max);
 
                     // Unlike company 1, Days is not raised to the number of SAR points for company
                     // 2, so the title reuses the earlier Days value.
                     for (int i = 0; i <= ParabolicSAR.Length - 1; i++)
                     {
                         Chart1.Series["c2_PSAR"].Points.AddXY(i, lst_c2Closing[i]);
-                        TL2.Points.AddXY(i, ParabolicSAR[i]);
+                        sarSeries.Points.AddXY(i, ParabolicSAR[i]);
                         c2yValues.Add(ParabolicSAR[i]);
                     }
 

@@ -287,7 +287,7 @@ namespace Stock_Analysis
                 Text = "Add"
             };
             this.Controls.Add(Btn_Add);
-            this.Btn_Add.Click += new System.EventHandler(this.Btn_Add_CheckedChanged);
+            this.Btn_Add.Click += new System.EventHandler(this.Btn_Add_Click);
             
 
             //'Btn_Delete
@@ -306,7 +306,7 @@ namespace Stock_Analysis
                 Text = "Delete"
             };
             this.Controls.Add(Btn_Delete);
-            this.Btn_Delete.Click += new System.EventHandler(this.Btn_Delete_CheckedChanged);
+            this.Btn_Delete.Click += new System.EventHandler(this.Btn_Delete_Click);
             
 
             // 'Btn_Exit
@@ -325,7 +325,7 @@ namespace Stock_Analysis
                 Text = "Exit"
             };
             this.Controls.Add(Btn_Exit);
-            this.Btn_Exit.Click += new EventHandler(this.Btn_Exit_CheckedChanged);
+            this.Btn_Exit.Click += new EventHandler(this.Btn_Exit_Click);
             
 
             //'lbl_Example
@@ -384,8 +384,8 @@ namespace Stock_Analysis
             this.Controls.Add(txt_Code);
             
             // Both text boxes share one key handler, so Enter in either field can start a check.
-            Txt_Name.KeyUp += KeyPress_Handler;
-            txt_Code.KeyUp += KeyPress_Handler;
+            Txt_Name.KeyUp += KeyUp_Handler;
+            txt_Code.KeyUp += KeyUp_Handler;
 
             // Both action buttons stay disabled until a check has decided whether the company is
             // new or already listed.
@@ -718,10 +718,10 @@ namespace Stock_Analysis
 
         object SaveCompany()
             {
-            string Companies;
+            string record;
             string Companies_File;
 
-            Companies = "";
+            record = "";
             Companies_File = DataPath + @"Companies\Companies.csv";
             Common_Procedures.CheckFolderExists(Companies_File);
             bool CompaniesFileExists = global::Stock_Analysis.My.MyProject.Computer.FileSystem.FileExists(Companies_File);
@@ -738,7 +738,7 @@ namespace Stock_Analysis
                     }
 
                     {
-                        Companies = Name + "," + Code;
+                        record = Name + "," + Code;
                         // Ensure the file ends with a newline
                         if (File.Exists(Companies_File))
                             {
@@ -753,7 +753,7 @@ namespace Stock_Analysis
                             }
                         using (var writer = new StreamWriter(Companies_File, true))
                             {
-                            writer.WriteLine(Companies);
+                            writer.WriteLine(record);
                             }
                         // Exists is set to true after a successful append. The catch resets it to
                         // false.
@@ -784,7 +784,7 @@ namespace Stock_Analysis
 
         object DeleteCompany(string Name)
             {
-            string Companies = "";
+            string record = "";
 
             string Companies_File = DataPath + "Companies\\Companies.csv";
             Common_Procedures.CheckFolderExists(Companies_File);
@@ -797,16 +797,16 @@ namespace Stock_Analysis
                     {
                     while (!reader.EndOfStream)
                         {
-                        Companies = reader.ReadLine();
+                        record = reader.ReadLine();
 
                         // This uses the same name rule as the existence check, so only the line
                         // whose name field is the name is dropped. Blank lines are dropped too,
                         // which means the rewrite also compacts the file.
-                        if (Operators.CompareString(Strings.UCase(Strings.Split(Companies, ",")[0]), Strings.UCase(Name), false) != 0)
+                        if (Operators.CompareString(Strings.UCase(Strings.Split(record, ",")[0]), Strings.UCase(Name), false) != 0)
                             {
-                            if (!string.IsNullOrWhiteSpace(Companies))
+                            if (!string.IsNullOrWhiteSpace(record))
                                 {
-                                lines.Add(Companies);
+                                lines.Add(record);
                             }
                             }
                         }
@@ -849,12 +849,12 @@ namespace Stock_Analysis
             }
 
 
-      public async void KeyPress_Handler(System.Object sender, KeyEventArgs e)
+      public async void KeyUp_Handler(System.Object sender, KeyEventArgs e)
             {
 
             e.Handled = true;
-            Keys ReturnValue = (Keys)e.KeyCode;
-            int KeyAscii = (int)ReturnValue;
+            Keys key = e.KeyCode;
+            int KeyAscii = (int)key;
             if (KeyAscii == 13 | KeyAscii == 9 & KeyAscii == 13)
                 {
                 ProcessTabKey(true);
@@ -895,7 +895,7 @@ namespace Stock_Analysis
                 }
             }
 
-        public void Btn_Delete_CheckedChanged(object sender, EventArgs e)
+        public void Btn_Delete_Click(object sender, EventArgs e)
             {
             // This assigns the form's Name property. DeleteCompany receives it as the text to
             // match against the list lines.
@@ -907,13 +907,13 @@ namespace Stock_Analysis
             }
         //'-------------------  Button Add Click ---------------------------------
 
-        public async void Btn_Add_CheckedChanged(object sender, EventArgs e)
+        public async void Btn_Add_Click(object sender, EventArgs e)
         {
             SaveCompany();
         }
 
         //'------------------------------------------------------------------------------------
-        private void Btn_Exit_CheckedChanged(object sender, EventArgs e)
+        private void Btn_Exit_Click(object sender, EventArgs e)
             {
             this.Close();
             }

@@ -134,7 +134,7 @@ namespace Stock_Analysis.Tests
             Form1 form = await Ui.Start();
             AddCompany window = OpenAddCompanies(form, "Apple", "aapl.us");
             Ui.Answer("No");
-            window.KeyPress_Handler(window, new KeyEventArgs(Keys.Enter));
+            window.KeyUp_Handler(window, new KeyEventArgs(Keys.Enter));
             Assert.False(ButtonOf(window, "Delete").Enabled);
         });
 

@@ -150,7 +150,7 @@ namespace Stock_Analysis
         /// <summary>
         /// On the main form's chart, Y labels get two decimals and X labels whole day numbers.
         /// </summary>
-        public static void Set_lable_Format()
+        public static void Set_Label_Format()
         {
             foreach (ChartArea area in My.MyProject.Forms.Form1.Chart1.ChartAreas)
             {

@@ -243,16 +243,14 @@ namespace Stock_Analysis
             // These value lists are rebuilt on every redraw, and each plotted series appends to
             // them.
             c1yValues = new List<float>();
-            c1yValues.Clear();
             c2yValues = new List<float>();
-            c2yValues.Clear();
             nrSeries = 0;
             Common_Procedures.SetChartFonts(Chart1);
             Chart1.Legends.Clear();
-            var l = new Legend("MainLegend");
-            l.Docking = Docking.Top;
-            l.Alignment = StringAlignment.Center;
-            Chart1.Legends.Add(l);
+            var legend = new Legend("MainLegend");
+            legend.Docking = Docking.Top;
+            legend.Alignment = StringAlignment.Center;
+            Chart1.Legends.Add(legend);
             // select the charts to show, then plot each selected chart
             if (ChClosing == true)
                 Plot_Closing();
@@ -293,10 +291,10 @@ namespace Stock_Analysis
             if (ChWIL == true)
                 Plot_Williams();
 
-            foreach (ChartArea item1 in Chart1.ChartAreas)
+            foreach (ChartArea area in Chart1.ChartAreas)
             {
-                Common_Procedures.ResetXAxis(item1);
-                Chart1.ChartAreas[item1.Name].AxisX.ScaleView.ZoomReset(0);
+                Common_Procedures.ResetXAxis(area);
+                Chart1.ChartAreas[area.Name].AxisX.ScaleView.ZoomReset(0);
             }
 
             foreach (Series item in Chart1.Series)
@@ -311,7 +309,7 @@ namespace Stock_Analysis
             ShowTrendArrow(lst_c1Closing, "Area1");
             if (Company_2)
                 ShowTrendArrow(lst_c2Closing, "Area2");
-            Common_Procedures.Set_lable_Format();
+            Common_Procedures.Set_Label_Format();
             Chart1.Invalidate();
             Chart1.Update();
         }
@@ -327,14 +325,14 @@ namespace Stock_Analysis
             // company is shown.
             if (Chart1.ChartAreas.IndexOf(Area) != -1)
             {
-                ChartArea C = Chart1.ChartAreas[Area];
+                ChartArea area = Chart1.ChartAreas[Area];
                 var ta = new TextAnnotation();
                 ta.Font = new Font("Segoe UI Symbol", 12f, FontStyle.Bold);
-                ta.AxisX = C.AxisX;
-                ta.AxisY = C.AxisY;
-                ta.AnchorX = C.AxisX.ScaleView.ViewMinimum;
-                double Top = C.AxisY.ScaleView.ViewMaximum;
-                double Bot = C.AxisY.ScaleView.ViewMinimum;
+                ta.AxisX = area.AxisX;
+                ta.AxisY = area.AxisY;
+                ta.AnchorX = area.AxisX.ScaleView.ViewMinimum;
+                double Top = area.AxisY.ScaleView.ViewMaximum;
+                double Bot = area.AxisY.ScaleView.ViewMinimum;
                 double Range = Top - Bot;
                 double anchorYTop = Top - Range * 0;
                 // The sideways arrow sits 35% of the way up the visible range, e.g. Bot 50 and Top
@@ -343,22 +341,22 @@ namespace Stock_Analysis
                 double anchorYSide = Bot + Range * 0.350;
                 double anchorYBot = Bot + Range * 0;
                 // Any result other than "UP", "SIDEWAYS" or "DOWN" adds no annotation.
-                string U = Technical_Indicators.TrendDirection(Lst);
-                if (U == "UP")
+                string trend = Technical_Indicators.TrendDirection(Lst);
+                if (trend == "UP")
                 {
                     ta.Text = "▲\r\n▲\r\n▲";
                     ta.ForeColor = Color.Green;
                     ta.AnchorY = anchorYTop;
                     Chart1.Annotations.Add(ta);
                 }
-                else if (U == "SIDEWAYS")
+                else if (trend == "SIDEWAYS")
                 {
                     ta.Text = "▶\r\n▶\r\n▶";
                     ta.ForeColor = Color.Blue;
                     ta.AnchorY = anchorYSide;
                     Chart1.Annotations.Add(ta);
                 }
-                else if (U == "DOWN")
+                else if (trend == "DOWN")
                 {
                     ta.Text = "▼\r\n▼\r\n▼";
                     ta.ForeColor = Color.Red;
@@ -397,29 +395,24 @@ namespace Stock_Analysis
                     sellSeries.MarkerSize = 12;
                 }
 
-                var roc7o = new List<float>();
                 // Both lists have the same length as pList, so index i is valid in all three lists
                 // across the loop. They are only values: no chart series is made or restyled.
-                roc7o = Technical_Indicators.SMA(pList, 7);
-                var roc30 = new List<float>();
-                roc30 = Technical_Indicators.SMA(pList, 30);
-                int Last = pList.Count - 1;
+                var sma7 = Technical_Indicators.SMA(pList, 7);
+                var sma30 = Technical_Indicators.SMA(pList, 30);
                 // The loop starts at 1 because each step compares the previous SMA7 − SMA30 gap
                 // with the current one.
-                for (int i = 1, loopTo = Last; i <= loopTo; i++)
+                for (int i = 1; i <= pList.Count - 1; i++)
                 {
                     // For the first 29 points SMA30 is NaN, so Prev or Curr is NaN, every
                     // comparison is false, and no marker can appear before day 30.
-                    float Prev = roc7o[i - 1] - roc30[i - 1];
-                    float Curr = roc7o[i] - roc30[i];
-                    var C = default(Single);
-                    var P = default(Single);
-                    // C and P are both zero, so a buy is a gap moving from below zero to above it
-                    // (SMA7 crossing above SMA30). The sell test below is the opposite crossing
-                    // and does not depend on ChBuy.
-                    if (Prev < C & Curr > P & ChBuy == true)
+                    float Prev = sma7[i - 1] - sma30[i - 1];
+                    float Curr = sma7[i] - sma30[i];
+                    // A buy is a gap moving from below zero to above it (SMA7 crossing above
+                    // SMA30). The sell test below is the opposite crossing and does not depend on
+                    // ChBuy.
+                    if (Prev < 0 & Curr > 0 & ChBuy == true)
                         Chart1.Series[areaName + "Buy"].Points.AddXY(i, pList[i]);
-                    if (Prev > C & Curr < P)
+                    if (Prev > 0 & Curr < 0)
                         Chart1.Series[areaName + "Sell"].Points.AddXY(i, pList[i]);
                 }
             }
@@ -437,12 +430,10 @@ namespace Stock_Analysis
             series.BorderWidth = 2;
             series.Color = Color.Green;
             {
-                var withBlock = this;
-                int loopTo = prices.Count - 1;
                 // The loop counter is the form field i, shared with the plotting loops, so each
                 // loop resets it to 0 before use.
-                withBlock.i = 0;
-                while (i <= loopTo)
+                i = 0;
+                while (i <= prices.Count - 1)
                 {
                     // The first period − 1 entries are NaN, so the output always has as many
                     // entries as prices. With period 7, index 6 is the first real value: the mean
@@ -487,10 +478,8 @@ namespace Stock_Analysis
             // axis title.
             Days = c1Plots.Count;
             {
-                var withBlock = this;
-                int loopTo = c1Plots.Count - 1;
-                withBlock.i = 0;
-                while (i <= loopTo)
+                i = 0;
+                while (i <= c1Plots.Count - 1)
                 {
                     Chart1.Series["SMA_Close"].Points.AddXY(i, c1Plots[i]);
                     Chart1.Series["SMA_Close"].Points[i].AxisLabel = string.Format("Day {0}", i + 1);
@@ -517,10 +506,8 @@ namespace Stock_Analysis
                 cc.Color = Color.Black;
                 cc.ChartArea = "Area2";
                 Days = c2Plots.Count;
-                var withBlock1 = this;
-                int loopTo1 = c2Plots.Count - 1;
-                withBlock1.i = 0;
-                while (i <= loopTo1)
+                i = 0;
+                while (i <= c2Plots.Count - 1)
                 {
                     Chart1.Series["c2SMA_Close"].Points.AddXY(i, c2Plots[i]);
                     Chart1.Series["c2SMA_Close"].Points[i].AxisLabel = string.Format("Day {0}", i + 1);
@@ -544,10 +531,8 @@ namespace Stock_Analysis
             Chart1.Series["SMA_7"].ChartArea = "Area1";
             Days = c1Plots.Count;
             {
-                var withBlock = this;
-                int loopTo = c1Plots.Count - 1;
-                withBlock.i = 0;
-                while (i <= loopTo)
+                i = 0;
+                while (i <= c1Plots.Count - 1)
                 {
                     Chart1.Series["SMA_7"].Points.AddXY(i, c1Plots[i]);
                     Chart1.Series["SMA_7"].Points[i].AxisLabel = string.Format("Day {0}", i + 1);
@@ -569,10 +554,8 @@ namespace Stock_Analysis
                 Chart1.Series["c2SMA_7"].Color = Color.Red;
                 Days = c2Plots.Count;
                 {
-                    var withBlock1 = this;
-                    int loopTo1 = c2Plots.Count - 1;
-                    withBlock1.i = 0;
-                    while (i <= loopTo1)
+                    i = 0;
+                    while (i <= c2Plots.Count - 1)
                     {
                         Chart1.Series["c2SMA_7"].Points.AddXY(i, c2Plots[i]);
                         Chart1.Series["c2SMA_7"].Points[i].AxisLabel = string.Format("Day {0}", i + 1);

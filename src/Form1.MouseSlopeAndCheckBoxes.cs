@@ -72,18 +72,16 @@ namespace Stock_Analysis
 
         public void Chart_MouseMove(object sender, MouseEventArgs e)
         {
-            string def; 
-            string def1 = default;
+            string areaName; 
+            string cursorPosition = default;
             if (ChPointValues || ChCrossHairs)
             {
                 var chart = (Chart)sender;
-                var control = (Control)sender;
-                string chartName = control.Name;
 
                 var hit = chart.HitTest(e.X, e.Y);
 
                 if (hit.ChartArea != null)
-                    def = hit.ChartArea.Name;
+                    areaName = hit.ChartArea.Name;
 
                 if (hit.Series != null)
                     SeriesName = hit.Series.Name;
@@ -95,10 +93,10 @@ namespace Stock_Analysis
                 float dataX = (float)ca.AxisX.PixelPositionToValue(e.X);
                 float dataY = (float)ca.AxisY.PixelPositionToValue(e.Y);
                 int offset = 10;
-                // def1 is never assigned, so this switch always takes the empty case and no offset
-                // is applied; Find_CursorPosition returns values matching these cases but is not
-                // called here.
-                switch (def1 ?? "")
+                // cursorPosition is never assigned, so this switch always takes the empty case and
+                // no offset is applied; Find_CursorPosition returns values matching these cases but
+                // is not called here.
+                switch (cursorPosition ?? "")
                 {
                     case "Top":
                         {
@@ -160,7 +158,7 @@ namespace Stock_Analysis
                     }
                     // Indirect hit: find nearest marker
                     float nearestDist = float.MaxValue;
-                    for (int i = 0, loopTo = s.Points.Count - 1; i <= loopTo; i++)
+                    for (int i = 0; i <= s.Points.Count - 1; i++)
                     {
                         var p = s.Points[i];
                         dataX = (float)p.XValue;
@@ -293,45 +291,43 @@ namespace Stock_Analysis
                     Chart1.Series.Add("c1MAS");
                 }
 
-                var defaultChartArea6 = Chart1.ChartAreas["c1MAS"];
+                var masArea = Chart1.ChartAreas["c1MAS"];
                 // Crossing at 0 draws the X axis along the zero line, splitting rising slope from
                 // falling slope.
-                defaultChartArea6.AxisY.Crossing = 0d; // Place X-axis at Y = 0
-                defaultChartArea6.AxisY.MajorGrid.LineColor = Color.LightGray;
+                masArea.AxisY.Crossing = 0d; // Place X-axis at Y = 0
+                masArea.AxisY.MajorGrid.LineColor = Color.LightGray;
 
-                var s6 = Chart1.Series["c1MAS"];
-                s6.Color = Color.Red;
-                s6.ChartArea = "c1MAS";
-                s6.ChartType = SeriesChartType.Line;
-                List<float> iCloseOpenDiff = new List<float>();
-                List<float> rsi = MovingAverageSlope(sma7, 2, 7);
+                var masSeries = Chart1.Series["c1MAS"];
+                masSeries.Color = Color.Red;
+                masSeries.ChartArea = "c1MAS";
+                masSeries.ChartType = SeriesChartType.Line;
+                List<float> slope = MovingAverageSlope(sma7, 2, 7);
                 // ✅ Explicitly define Green & Red Series
                 Chart1.Series["c1MAS"].Color = Color.Green;
                 Chart1.Series["c1MAS"].ChartArea = "c1MAS";
                 int FinalSignal = 0;
                 List<int> TradeSignals = new List<int>();
                 {
-                    var withBlock = Chart1.Series["c1MAS"];
                     // Days is raised to the number of slope points so the axis title reports what
                     // is actually plotted.
-                    if (Days <= rsi.Count)
-                        Days = rsi.Count;
-                    for (int i = 0, loopTo = rsi.Count - 1; i <= loopTo; i++)
+                    if (Days <= slope.Count)
+                        Days = slope.Count;
+                    for (int i = 0; i <= slope.Count - 1; i++)
                     {
                         // Points are added without being cleared first, so an area that already
                         // exists gains new points on each call.
-                        withBlock.Points.AddXY(i, rsi[i]);
-                        if (rsi[i] >= 0)
+                        masSeries.Points.AddXY(i, slope[i]);
+                        if (slope[i] >= 0)
                         {
-                            withBlock.Points[i].Color = Color.Green;
-                            maPosValues.Add(rsi[i]);
+                            masSeries.Points[i].Color = Color.Green;
+                            maPosValues.Add(slope[i]);
                             maNegValues.Add(0);
                         }
                         // ✅ Set green above zero
                         else
                         {
-                            withBlock.Points[i].Color = Color.Red;
-                            float AbsValue = Math.Abs(rsi[i]);
+                            masSeries.Points[i].Color = Color.Red;
+                            float AbsValue = Math.Abs(slope[i]);
                             maNegValues.Add(AbsValue);
                             maPosValues.Add(0);
                         }
@@ -343,8 +339,8 @@ namespace Stock_Analysis
                     // Starts at 1 because each signal compares the sma7-minus-sma30 gap with the
                     // previous day. TradeSignals therefore holds one fewer entry than the slope
                     // series. Indexing sma7 and sma30 by i assumes each is at least as long as
-                    // rsi.
-                    for (int i = 1, loopTo1 = rsi.Count - 1; i <= loopTo1; i++)
+                    // slope.
+                    for (int i = 1; i <= slope.Count - 1; i++)
                     {
                         float pValue = (sma7[i - 1] - sma30[i - 1]);
                         float cValue = sma7[i] - sma30[i];
@@ -384,14 +380,14 @@ namespace Stock_Analysis
                     Chart1.Series.Add("c2MAS");
                 }
 
-                var defaultChartArea6 = Chart1.ChartAreas["c2MAS"];
-                defaultChartArea6.AxisY.Crossing = 0d; // Place X-axis at Y = 0
-                defaultChartArea6.AxisY.MajorGrid.LineColor = Color.LightGray;
+                var masArea = Chart1.ChartAreas["c2MAS"];
+                masArea.AxisY.Crossing = 0d; // Place X-axis at Y = 0
+                masArea.AxisY.MajorGrid.LineColor = Color.LightGray;
 
-                var s6 = Chart1.Series["c2MAS"];
-                s6.Color = Color.Red;
-                s6.ChartArea = "c2MAS";
-                s6.ChartType = SeriesChartType.Line;
+                var masSeries = Chart1.Series["c2MAS"];
+                masSeries.Color = Color.Red;
+                masSeries.ChartArea = "c2MAS";
+                masSeries.ChartType = SeriesChartType.Line;
                 // The moving averages are recalculated from company 2's closing prices, which
                 // replaces the company 1 values computed at the top.
                 sma7 = SMA(lst_c2Closing, 7);
@@ -399,31 +395,29 @@ namespace Stock_Analysis
                 sma30 = SMA(lst_c2Closing, 30);
                 maslope = MovingAverageSlope(sma7, 2, 2);
                 ADX(lst_c2high, lst_c2low, lst_c2Closing, Days);
-                List<float> iCloseOpenDiff = new List<float>();
-                List<float> rsi = MovingAverageSlope(sma7, 2, 7);
+                List<float> slope = MovingAverageSlope(sma7, 2, 7);
                 // ✅ Explicitly define Green & Red Series
                 Chart1.Series["c2MAS"].Color = Color.Green;
                 Chart1.Series["c2MAS"].ChartArea = "c2MAS";
                 int FinalSignal = 0;
                 List<int> TradeSignals = new List<int>();
                 {
-                    var withBlock = Chart1.Series["c2MAS"];
                     maPosValues = new List<float>();
                     maNegValues = new List<float>();
-                    for (int i = 0, loopTo = rsi.Count - 1; i <= loopTo; i++)
+                    for (int i = 0; i <= slope.Count - 1; i++)
                     {
-                        withBlock.Points.AddXY(i, rsi[i]);
-                        if (rsi[i] >= 0)
+                        masSeries.Points.AddXY(i, slope[i]);
+                        if (slope[i] >= 0)
                         {
-                            withBlock.Points[i].Color = Color.Green;
-                            maPosValues.Add(rsi[i]);
+                            masSeries.Points[i].Color = Color.Green;
+                            maPosValues.Add(slope[i]);
                             maNegValues.Add(0);
                         }
                         // ✅ Set green above zero
                         else
                         {
-                            withBlock.Points[i].Color = Color.Red;
-                            float AbsValue = Math.Abs(rsi[i]);
+                            masSeries.Points[i].Color = Color.Red;
+                            float AbsValue = Math.Abs(slope[i]);
                             maNegValues.Add(AbsValue);
                             maPosValues.Add(0);
                         }
@@ -432,7 +426,7 @@ namespace Stock_Analysis
                     // Add moving average crossover trade signals
                     FinalSignal = 0;
                     TradeSignals = new List<int>();
-                    for (int i = 1, loopTo1 = rsi.Count - 1; i <= loopTo1; i++)
+                    for (int i = 1; i <= slope.Count - 1; i++)
                     {
                         float pValue = (sma7[i - 1] - sma30[i - 1]);
                         float cValue = sma7[i] - sma30[i];

@@ -110,12 +110,12 @@ namespace Stock_Analysis
             {
                 this.Chart1.Series.Add("SO");
             }
-            var ser__1 = this.Chart1.Series["SO"];
-            ser__1.Points.Clear();
-            ser__1.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
-            ser__1.ChartArea = "Area1";
-            ser__1.BorderWidth = 2;
-            ser__1.Color = System.Drawing.Color.Blue;
+            var series = this.Chart1.Series["SO"];
+            series.Points.Clear();
+            series.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+            series.ChartArea = "Area1";
+            series.BorderWidth = 2;
+            series.Color = System.Drawing.Color.Blue;
 
             var stoc = Technical_Indicators.Stochastic(this.lst_c1high, this.lst_c1low, this.lst_c1Closing, 14);
             if (this.Days <= stoc.Count)
@@ -123,8 +123,7 @@ namespace Stock_Analysis
                 this.Days = stoc.Count;
             }
 
-            var loopTo = stoc.Count - 1;
-            for (int i = 0; i <= loopTo; i++)
+            for (int i = 0; i <= stoc.Count - 1; i++)
             {
                 this.Chart1.Series["SO"].Points.AddXY(i, stoc[i]);
                 this.c1yValues.Add(stoc[i]);
@@ -143,16 +142,15 @@ namespace Stock_Analysis
                 {
                     this.Chart1.Series.Add("c2SO");
                 }
-                var ser__2 = this.Chart1.Series["c2SO"];
-                ser__2.Points.Clear();
-                ser__2.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
-                ser__2.ChartArea = "Area2";
-                ser__2.BorderWidth = 2;
-                ser__2.Color = System.Drawing.Color.Blue;
+                var c2Series = this.Chart1.Series["c2SO"];
+                c2Series.Points.Clear();
+                c2Series.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+                c2Series.ChartArea = "Area2";
+                c2Series.BorderWidth = 2;
+                c2Series.Color = System.Drawing.Color.Blue;
 
                 stoc = Technical_Indicators.Stochastic(this.lst_c2high, this.lst_c2low, this.lst_c2Closing, 14);
-                var loopTo1 = stoc.Count - 1;
-                for (int i = 0; i <= loopTo1; i++)
+                for (int i = 0; i <= stoc.Count - 1; i++)
                 {
                     this.Chart1.Series["c2SO"].Points.AddXY(i, stoc[i]);
                     this.c2yValues.Add(stoc[i]);
@@ -176,11 +174,11 @@ namespace Stock_Analysis
             {
                 this.Chart1.Series.Add("ROC");
             }
-            var ser__1 = this.Chart1.Series["ROC"];
-            ser__1.ChartArea = "Area1";
-            ser__1.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
-            ser__1.Color = System.Drawing.Color.Brown;
-            ser__1.BorderWidth = 2;
+            var series = this.Chart1.Series["ROC"];
+            series.ChartArea = "Area1";
+            series.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+            series.Color = System.Drawing.Color.Brown;
+            series.BorderWidth = 2;
 
             var roc = Technical_Indicators.ROC(this.lst_c1Closing, 14);
             if (this.Days <= roc.Count)
@@ -188,8 +186,7 @@ namespace Stock_Analysis
                 this.Days = roc.Count;
             }
 
-            var loopTo = roc.Count - 1;
-            for (int i = 0; i <= loopTo; i++)
+            for (int i = 0; i <= roc.Count - 1; i++)
             {
                 this.Chart1.Series["ROC"].Points.AddXY(i, roc[i]);
                 this.c1yValues.Add(roc[i]);
@@ -209,15 +206,14 @@ namespace Stock_Analysis
                 {
                     this.Chart1.Series.Add("c2ROC");
                 }
-                var ser__2 = this.Chart1.Series["c2ROC"];
-                ser__2.ChartArea = "Area2";
-                ser__2.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
-                ser__2.Color = System.Drawing.Color.Brown;
-                ser__2.BorderWidth = 2;
+                var c2Series = this.Chart1.Series["c2ROC"];
+                c2Series.ChartArea = "Area2";
+                c2Series.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+                c2Series.Color = System.Drawing.Color.Brown;
+                c2Series.BorderWidth = 2;
 
                 roc = Technical_Indicators.ROC(this.lst_c2Closing, 14);
-                var loopTo1 = roc.Count - 1;
-                for (int i = 0; i <= loopTo1; i++)
+                for (int i = 0; i <= roc.Count - 1; i++)
                 {
                     this.Chart1.Series["c2ROC"].Points.AddXY(i, roc[i]);
                     this.c2yValues.Add(roc[i]);
@@ -241,11 +237,11 @@ namespace Stock_Analysis
             {
                 this.Chart1.Series.Add("EMA");
             }
-            var ser__1 = this.Chart1.Series["EMA"];
-            ser__1.ChartArea = "Area1";
-            ser__1.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
-            ser__1.BorderWidth = 2;
-            ser__1.Color = System.Drawing.Color.Blue;
+            var series = this.Chart1.Series["EMA"];
+            series.ChartArea = "Area1";
+            series.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+            series.BorderWidth = 2;
+            series.Color = System.Drawing.Color.Blue;
 
             var ema = Technical_Indicators.EMA(this.lst_c1Closing, 14);
             if (this.Days <= ema.Count)
@@ -253,8 +249,7 @@ namespace Stock_Analysis
                 this.Days = ema.Count;
             }
 
-            var loopTo = ema.Count - 1;
-            for (int i = 0; i <= loopTo; i++)
+            for (int i = 0; i <= ema.Count - 1; i++)
                 this.Chart1.Series["EMA"].Points.AddXY(i, ema[i]);
             if (this.ChBuy)
                 this.Plot_BuySellIndicators("Area1", ema);
@@ -270,15 +265,14 @@ namespace Stock_Analysis
                 {
                     this.Chart1.Series.Add("c2EMA");
                 }
-                var ser__2 = this.Chart1.Series["c2EMA"];
-                ser__2.ChartArea = "Area2";
-                ser__2.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
-                ser__2.BorderWidth = 2;
-                ser__2.Color = System.Drawing.Color.Blue;
+                var c2Series = this.Chart1.Series["c2EMA"];
+                c2Series.ChartArea = "Area2";
+                c2Series.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+                c2Series.BorderWidth = 2;
+                c2Series.Color = System.Drawing.Color.Blue;
 
                 ema = Technical_Indicators.EMA(this.lst_c2Closing, 14);
-                var loopTo1 = ema.Count - 1;
-                for (int i = 0; i <= loopTo1; i++)
+                for (int i = 0; i <= ema.Count - 1; i++)
                 {
                     this.Chart1.Series["c2EMA"].Points.AddXY(i, ema[i]);
                     this.c2yValues.Add(ema[i]);
@@ -302,11 +296,11 @@ namespace Stock_Analysis
             {
                 this.Chart1.Series.Add("CCI");
             }
-            var ser__1 = this.Chart1.Series["CCI"];
-            ser__1.ChartArea = "Area1";
-            ser__1.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
-            ser__1.BorderWidth = 2;
-            ser__1.Color = System.Drawing.Color.Blue;
+            var series = this.Chart1.Series["CCI"];
+            series.ChartArea = "Area1";
+            series.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+            series.BorderWidth = 2;
+            series.Color = System.Drawing.Color.Blue;
 
             List<float> cci = Technical_Indicators.CCI(this.lst_c1high, this.lst_c1low, this.lst_c1Closing, 14);
             if (this.Days <= cci.Count)
@@ -314,8 +308,7 @@ namespace Stock_Analysis
                 this.Days = cci.Count;
             }
 
-            var loopTo = cci.Count - 1;
-            for (int i = 0; i <= loopTo; i++)
+            for (int i = 0; i <= cci.Count - 1; i++)
             {
                 this.Chart1.Series["CCI"].Points.AddXY(i, cci[i]);
                 this.c1yValues.Add(cci[i]);
@@ -334,15 +327,14 @@ namespace Stock_Analysis
                 {
                     this.Chart1.Series.Add("c2CCI");
                 }
-                var ser__2 = this.Chart1.Series["c2CCI"];
-                ser__2.ChartArea = "Area2";
-                ser__2.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
-                ser__2.BorderWidth = 2;
-                ser__2.Color = System.Drawing.Color.Blue;
+                var c2Series = this.Chart1.Series["c2CCI"];
+                c2Series.ChartArea = "Area2";
+                c2Series.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
+                c2Series.BorderWidth = 2;
+                c2Series.Color = System.Drawing.Color.Blue;
 
                 cci = Technical_Indicators.CCI(this.lst_c2high, this.lst_c2low, this.lst_c2Closing, 14);
-                var loopTo1 = cci.Count - 1;
-                for (int i = 0; i <= loopTo1; i++)
+                for (int i = 0; i <= cci.Count - 1; i++)
                 {
                     this.Chart1.Series["c2CCI"].Points.AddXY(i, cci[i]);
                     this.c2yValues.Add(cci[i]);

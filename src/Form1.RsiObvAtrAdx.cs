@@ -61,8 +61,7 @@ namespace Stock_Analysis
                 Days = rsi.Count;
             }
 
-            int loopTo = rsi.Count - 1;
-            for (int i = 0; i <= loopTo; i++)
+            for (int i = 0; i <= rsi.Count - 1; i++)
             {
                 Chart1.Series["RSI"].Points.AddXY(i, rsi[i]);
                 // c1yValues is a shared list that only grows, so the buy and sell markers see
@@ -92,18 +91,17 @@ namespace Stock_Analysis
                     Chart1.Series.Add("c2RSI");
                 }
 
-                Series _s1 = Chart1.Series["c2RSI"];
-                _s1.ChartArea = "Area2";
-                _s1.ChartType = SeriesChartType.Line;
-                _s1.Color = Color.Red;
-                _s1.BorderWidth = 2;
+                Series c2Series = Chart1.Series["c2RSI"];
+                c2Series.ChartArea = "Area2";
+                c2Series.ChartType = SeriesChartType.Line;
+                c2Series.Color = Color.Red;
+                c2Series.BorderWidth = 2;
 
                 // The rsi variable is reused for the second company. Days is not changed by this
                 // result.
                 rsi = Technical_Indicators.RSI(lst_c2Closing, 14);
 
-                int loopTo1 = rsi.Count - 1;
-                for (int i = 0; i <= loopTo1; i++)
+                for (int i = 0; i <= rsi.Count - 1; i++)
                 {
                     Chart1.Series["c2RSI"].Points.AddXY(i, rsi[i]);
                     c2yValues.Add(rsi[i]);
@@ -155,8 +153,7 @@ namespace Stock_Analysis
                 Days = obv.Count;
             }
 
-            int loopTo = obv.Count - 1;
-            for (int i = 0; i <= loopTo; i++)
+            for (int i = 0; i <= obv.Count - 1; i++)
             {
                 Chart1.Series["OBV"].Points.AddXY(i, obv[i]);
                 c1yValues.Add(obv[i]);
@@ -186,16 +183,15 @@ namespace Stock_Analysis
                     Chart1.Series.Add("c2OBV");
                 }
 
-                Series _s1 = Chart1.Series["c2OBV"];
-                _s1.ChartArea = "Area2";
-                _s1.ChartType = SeriesChartType.Line;
-                _s1.BorderWidth = 2;
-                _s1.Color = Color.Blue;
+                Series c2Series = Chart1.Series["c2OBV"];
+                c2Series.ChartArea = "Area2";
+                c2Series.ChartType = SeriesChartType.Line;
+                c2Series.BorderWidth = 2;
+                c2Series.Color = Color.Blue;
 
                 obv = Technical_Indicators.OBV(lst_c2Closing, lst_c2volume);
 
-                int loopTo1 = obv.Count - 1;
-                for (int i = 0; i <= loopTo1; i++)
+                for (int i = 0; i <= obv.Count - 1; i++)
                 {
                     Chart1.Series["c2OBV"].Points.AddXY(i, obv[i]);
                     c2yValues.Add(obv[i]);
@@ -246,8 +242,7 @@ namespace Stock_Analysis
                 Days = atr.Count;
             }
 
-            int loopTo = atr.Count - 1;
-            for (int i = 0; i <= loopTo; i++)
+            for (int i = 0; i <= atr.Count - 1; i++)
             {
                 Chart1.Series["ATR"].Points.AddXY(i, atr[i]);
                 c1yValues.Add(atr[i]);
@@ -273,16 +268,15 @@ namespace Stock_Analysis
                     Chart1.Series.Add("c2ATR");
                 }
 
-                Series _s1 = Chart1.Series["c2ATR"];
-                _s1.ChartArea = "Area2";
-                _s1.ChartType = SeriesChartType.Line;
-                _s1.BorderWidth = 2;
-                _s1.Color = Color.Blue;
+                Series c2Series = Chart1.Series["c2ATR"];
+                c2Series.ChartArea = "Area2";
+                c2Series.ChartType = SeriesChartType.Line;
+                c2Series.BorderWidth = 2;
+                c2Series.Color = Color.Blue;
 
                 atr = Technical_Indicators.ATR(lst_c2high, lst_c2low, lst_c2Closing, 14);
 
-                int loopTo1 = atr.Count - 1;
-                for (int i = 0; i <= loopTo1; i++)
+                for (int i = 0; i <= atr.Count - 1; i++)
                 {
                     Chart1.Series["c2ATR"].Points.AddXY(i, atr[i]);
                     c2yValues.Add(atr[i]);
@@ -335,8 +329,7 @@ namespace Stock_Analysis
 
             // The first company's ADX values are not added to c1yValues. The markers below are
             // given the adx list directly.
-            int loopTo = adx.Count - 1;
-            for (int i = 0; i <= loopTo; i++)
+            for (int i = 0; i <= adx.Count - 1; i++)
             {
                 Chart1.Series["ADX"].Points.AddXY(i, adx[i]);
             }
@@ -361,16 +354,15 @@ namespace Stock_Analysis
                     Chart1.Series.Add("c2ADX");
                 }
 
-                Series _s1 = Chart1.Series["c2ADX"];
-                _s1.ChartArea = "Area2";
-                _s1.ChartType = SeriesChartType.Line;
-                _s1.BorderWidth = 2;
-                _s1.Color = Color.Blue;
+                Series c2Series = Chart1.Series["c2ADX"];
+                c2Series.ChartArea = "Area2";
+                c2Series.ChartType = SeriesChartType.Line;
+                c2Series.BorderWidth = 2;
+                c2Series.Color = Color.Blue;
 
                 adx = Technical_Indicators.ADX(lst_c2high, lst_c2low, lst_c2Closing, 14);
 
-                int loopTo1 = adx.Count - 1;
-                for (int i = 0; i <= loopTo1; i++)
+                for (int i = 0; i <= adx.Count - 1; i++)
                 {
                     Chart1.Series["c2ADX"].Points.AddXY(i, adx[i]);
                     // The second company's values still go into c2yValues, unlike the first

@@ -32,13 +32,13 @@ public partial class Form1 : Form
             }
         }
 
-        var IwantData = lst_c1Closing;
+        var closes = lst_c1Closing;
 
-        if (IwantData != null && IwantData.Count > 0 && IwantData.Count > 3)
+        if (closes != null && closes.Count > 0 && closes.Count > 3)
         {
-            if (IwantData.Count <= Period)
+            if (closes.Count <= Period)
             {
-                int xc = IwantData.Count - 1;
+                int xc = closes.Count - 1;
                 if (xc < 3)
                     return;
                 Period = xc;
@@ -68,19 +68,19 @@ public partial class Form1 : Form
             Chart1.Series["c1Bollinger_Lower"].Color = Color.Red;
             Chart1.Series["c1Bollinger_Lower"].BorderWidth = 2;
 
-            var StDaviationMultiplyer = (float)3;  // multiplyer ot standard deviation
+            var StdDeviationMultiplier = 3f;  // multiplier of the standard deviation
 
             int StartForCalculated = Period - 1;
-            for (int i = StartForCalculated, loopTo0 = IwantData.Count - 1; i <= loopTo0; i++)
+            for (int i = StartForCalculated; i <= closes.Count - 1; i++)
             {
                 int Start = i - Period + 1;
-                var Prds = IwantData.GetRange(Start, Period);
-                float Average = (float)Prds.Average();
-                double StandardDeviation = Math.Sqrt(Prds.Average(v => Math.Pow(v - Average, 2)));
+                var window = closes.GetRange(Start, Period);
+                float Average = window.Average();
+                double StandardDeviation = Math.Sqrt(window.Average(v => Math.Pow(v - Average, 2)));
                 lstMovingAverage.Add(Average);
-                float xx = (float)(Average + (StDaviationMultiplyer * StandardDeviation));
+                float xx = (float)(Average + (StdDeviationMultiplier * StandardDeviation));
                 lstUpperBollingerbands.Add(xx);
-                xx = (float)(Average - (StDaviationMultiplyer * StandardDeviation));
+                xx = (float)(Average - (StdDeviationMultiplier * StandardDeviation));
                 lstLowerBollingerBands.Add(xx);
             }
 
@@ -89,7 +89,7 @@ public partial class Form1 : Form
                 c1yValues = new List<float>();
             }
 
-            for (int i = 0, loopTo = lstMovingAverage.Count - 1; i <= loopTo; i++)
+            for (int i = 0; i <= lstMovingAverage.Count - 1; i++)
             {
                 var ix = StartForCalculated + i;
                 Chart1.Series["c1Bollinger_Middle"].Points.AddXY(ix, lstMovingAverage[i]);
@@ -141,13 +141,13 @@ public partial class Form1 : Form
                 Chart1.Series["c2Bollinger_Upper"].Points.Clear();
                 Chart1.Series["c2Bollinger_Lower"].Points.Clear();
 
-                IwantData = lst_c2Closing;
+                closes = lst_c2Closing;
 
-                if (IwantData != null && IwantData.Count >= 3)
+                if (closes != null && closes.Count >= 3)
                 {
-                    if (IwantData.Count <= Period)
+                    if (closes.Count <= Period)
                     {
-                        Period = IwantData.Count - 1;
+                        Period = closes.Count - 1;
                         if (Period < 3)
                             Period = 0;
                     }
@@ -160,16 +160,16 @@ public partial class Form1 : Form
 
                         StartForCalculated = Period - 1;
 
-                        for (int i = StartForCalculated, loopTo1 = IwantData.Count - 1; i <= loopTo1; i++)
+                        for (int i = StartForCalculated; i <= closes.Count - 1; i++)
                         {
                             int Start = i - Period + 1;
-                            var Prds = IwantData.GetRange(Start, Period);
-                            float Closings = (float)Prds.Average();
-                            double StandardDeviation = Math.Sqrt(Prds.Average(v => Math.Pow(v - Closings, 2)));
-                            lstMovingAverage.Add(Closings);
-                            float xx = (float)(Closings + (StDaviationMultiplyer * StandardDeviation));
+                            var window = closes.GetRange(Start, Period);
+                            float Average = window.Average();
+                            double StandardDeviation = Math.Sqrt(window.Average(v => Math.Pow(v - Average, 2)));
+                            lstMovingAverage.Add(Average);
+                            float xx = (float)(Average + (StdDeviationMultiplier * StandardDeviation));
                             lstUpperBollingerbands.Add(xx);
-                            xx = (float)(Closings - (StDaviationMultiplyer * StandardDeviation));
+                            xx = (float)(Average - (StdDeviationMultiplier * StandardDeviation));
                             lstLowerBollingerBands.Add(xx);
                         }
 
@@ -178,7 +178,7 @@ public partial class Form1 : Form
                             c2yValues = new List<float>();
                         }
 
-                        for (int i = 0, loopTo2 = lstMovingAverage.Count - 1; i <= loopTo2; i++)
+                        for (int i = 0; i <= lstMovingAverage.Count - 1; i++)
                         {
                             int X = StartForCalculated + i;
                             Chart1.Series["c2Bollinger_Middle"].Points.AddXY(X, lstMovingAverage[i]);

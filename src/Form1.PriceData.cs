@@ -49,14 +49,8 @@ namespace Stock_Analysis
                     // Initialize the lists properly  
                     lst_c1data.Clear();
                     lb_c1Dates.Items.Clear();
-                    StreamReader sr = new StreamReader(c1FilePath);
-
                     // Use List<string> to store the selected lines  
                     var selectedLines = File.ReadLines(c1FilePath).Reverse().Take(StartIndex).Reverse().ToList();
-
-
-                    // Close the StreamReader  
-                    sr.Close();
 
                     // Process the selected lines  
                     foreach (var s in selectedLines)
@@ -89,7 +83,7 @@ namespace Stock_Analysis
 
 
                 foreach (var item in lb_c1Dates.Items)
-                    lst_cmp1Dates.Add(Conversions.ToDate(RuntimeHelpers.GetObjectValue(item)));
+                    lst_cmp1Dates.Add(Conversions.ToDate(item));
 
                 // Sort dates
                 lst_cmp1Dates.Sort((a, b) => b.CompareTo(a));
@@ -108,10 +102,10 @@ namespace Stock_Analysis
                 // CheckIfCurrentData returns an object, so its result goes through late-bound Not
                 // and ToBoolean. When that check comes back false and a company is left in the
                 // picker, the picker's first entry replaces Company1.
-                if (Conversions.ToBoolean(RuntimeHelpers.GetObjectValue(Operators.NotObject(RuntimeHelpers.GetObjectValue(RuntimeHelpers.GetObjectValue(CheckIfCurrentData(Company1)))))) & cmb_Companies.Items.Count > 0)
+                if (Conversions.ToBoolean(Operators.NotObject(CheckIfCurrentData(Company1))) & cmb_Companies.Items.Count > 0)
                 {
                     // No new data
-                    Company1 = Conversions.ToString(RuntimeHelpers.GetObjectValue(cmb_Companies.Items[0]));
+                    Company1 = Conversions.ToString(cmb_Companies.Items[0]);
                     cmb_Companies.Text = Company1;
                 }
 
@@ -154,10 +148,9 @@ namespace Stock_Analysis
                             }
                         }
                     }
-                    catch (Exception ex1)
+                    catch (Exception ex)
                     {
-                        ProjectData.SetProjectError(ex1);
-                        Exception ex = ex1;
+                        ProjectData.SetProjectError(ex);
                         // A bad row shows a message and the loop goes on to the next row. So one
                         // malformed line does not stop the rest from loading.
                         Interaction.MsgBox(ex.Message, MsgBoxStyle.ApplicationModal, "Error Loading Data");
@@ -187,10 +180,9 @@ namespace Stock_Analysis
                 Common_Procedures.TrimList(lst_c2low, counts);
             }
 
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Exception ex = ex1;
+                ProjectData.SetProjectError(ex);
                 Interaction.MsgBox(ex.Message, MsgBoxStyle.ApplicationModal, "Error Loading Data");
                 ProjectData.ClearProjectError();
             }
@@ -223,14 +215,8 @@ namespace Stock_Analysis
                 if (My.MyProject.Computer.FileSystem.FileExists(c2FilePath))
                 {
                    
-                    StreamReader sr = new StreamReader(c2FilePath);
-
                     // Use List<string> to store the selected lines  
                     var selectedLines = File.ReadLines(c2FilePath).Reverse().Take(StartIndex).Reverse().ToList();
-
-
-                    // Close the StreamReader  
-                    sr.Close();
                     foreach (var s in selectedLines)
                     {
 
@@ -293,10 +279,9 @@ namespace Stock_Analysis
 
                             }
                         }
-                        catch (Exception ex1)
+                        catch (Exception ex)
                         {
-                            ProjectData.SetProjectError(ex1);
-                            Exception ex = ex1;
+                            ProjectData.SetProjectError(ex);
                             // Only the row index is reported here, not the exception text.
                             Interaction.MsgBox(i, MsgBoxStyle.ApplicationModal, "Error Loading Data");
                             ProjectData.ClearProjectError();
@@ -332,10 +317,9 @@ namespace Stock_Analysis
                     Common_Procedures.TrimList(lst_c2low, counts);
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Exception ex = ex1;
+                ProjectData.SetProjectError(ex);
                 Interaction.MsgBox(ex.Message, MsgBoxStyle.ApplicationModal, "Error Loading Data");
                 ProjectData.ClearProjectError();
             }
@@ -425,15 +409,13 @@ namespace Stock_Analysis
                         if (lst_c1high.Count < d1) d1 = lst_c1high.Count;
                         if (lst_c1low.Count < d1) d1 = lst_c1low.Count;
 
-                        mx = Math.Min(d1, d1);
+                        mx = d1;
                     }
                 }
 
                 // Company_2 data, if it exists
                 if (Company_2)
                 {
-                    int _ = lst_c2data.Count;
-
                     for (int i2 = 0; i2 <= lst_c2data.Count - 1; i2 = checked(i2 + 1))
                     {
                         string[] cds2 = Strings.Split(lst_c2data[i2], ",", -1, CompareMethod.Binary);
@@ -487,10 +469,9 @@ namespace Stock_Analysis
                     Common_Procedures.TrimList(lst_c2low, mx);
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex1);
-                Exception ex = ex1;
+                ProjectData.SetProjectError(ex);
                 Interaction.MsgBox(ex.Message, MsgBoxStyle.ApplicationModal, "Error generating Company  Lists");
                 ProjectData.ClearProjectError();
             }
@@ -535,7 +516,6 @@ namespace Stock_Analysis
                             // stored.
                             if (!MyCompanies.Contains(ccomp))
                             {
-                                string comp = company.Split(',')[1];
                                 MyCompanies.Add(company);
                                 allCompanies.Add(ccomp);
                             }
@@ -548,11 +528,11 @@ namespace Stock_Analysis
                 // is reversed.
                 cmb_Companies.Items.Clear();
                 foreach (var comp in allCompanies)
-                    cmb_Companies.Items.Add((object)comp);
+                    cmb_Companies.Items.Add(comp);
                 // If no company qualified, the picker is empty and Company1 stays as it was.
                 if (cmb_Companies.Items.Count > 0)
                 {
-                    cmb_Companies.Text = RuntimeHelpers.GetObjectValue(cmb_Companies.Items[0]).ToString();
+                    cmb_Companies.Text = cmb_Companies.Items[0].ToString();
                     Company1 = cmb_Companies.Text;
                 }
             }

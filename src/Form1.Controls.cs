@@ -220,8 +220,8 @@ namespace Stock_Analysis
             // Layout is designed for 1920x1080; these ratios map design pixels to the primary
             // screen's working area. Example: a 1280x720 working area gives ScaleX = ScaleY =
             // 0.6667, so SX(1650) = 1100 and SY(800) = 533.
-            ScaleX = (double)ScreenCap.Width / 1920;
-            ScaleY = (double)ScreenCap.Height / 1080;
+            ScaleX = (double)ScreenCap.Width / DESIGN_WIDTH;
+            ScaleY = (double)ScreenCap.Height / DESIGN_HEIGHT;
 
             // Chart
             pnl_Main.Controls.Add(ChartPanel1);

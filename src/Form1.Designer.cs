@@ -28,18 +28,6 @@ namespace Stock_Analysis
             ProviderPanel.Controls.Add(tb_Provider);
             var toolStrip1 = new ToolStrip();
             toolStrip1.BackColor = ColourGreen is Color green ? green : default(Color);
-            var leftLabel = new ToolStripLabel();
-            leftLabel.AutoSize = false;
-            leftLabel.Width = SX(100);
-            leftLabel.Alignment = ToolStripItemAlignment.Right;
-            leftLabel.Text = "   ";
-            leftLabel.Enabled = false;
-            var rightLabel = new ToolStripLabel();
-            rightLabel.AutoSize = false;
-            rightLabel.Width = SX(100);
-            rightLabel.Alignment = ToolStripItemAlignment.Left;
-            rightLabel.Text = "   ";
-            rightLabel.Enabled = false;
             toolStrip1.Font = new Font("Segoe UI", 12f, System.Drawing.FontStyle.Bold);
 
             // FILE
@@ -47,7 +35,6 @@ namespace Stock_Analysis
             fileButton.Alignment = ToolStripItemAlignment.Left;
             toolStrip1.Items.Add(fileButton);
             fileButton.DropDownItems.Add(new ToolStripSeparator());
-            new ToolStripDropDownButton("Exit");
             fileButton.DropDownItems.Add("Exit", null, new EventHandler(OnExitClicked));
 
             // CENTRE - SPACER
@@ -105,7 +92,6 @@ namespace Stock_Analysis
             // Chart
             // PRIMARY CHART
             Chart1 = new Chart() { Dock = DockStyle.Fill, BackColor = Color.WhiteSmoke};
-            var area = new ChartArea("Chart1");
             ChartPanel1.Controls.Add(Chart1);
 
             //Company Selection
@@ -154,9 +140,9 @@ namespace Stock_Analysis
 
             foreach (var item in Common_Procedures.Markets)
             {
-                var adT = new ListViewItem(item.Key);
-                adT.SubItems.Add(item.Value.Item2);
-                lv_Markets.Items.Add(adT);
+                var marketItem = new ListViewItem(item.Key);
+                marketItem.SubItems.Add(item.Value.Item2);
+                lv_Markets.Items.Add(marketItem);
             }
             toolStrip1.Dock = DockStyle.Top;
             pnl_Main.Controls.Add(toolStrip1);

@@ -314,8 +314,7 @@ namespace Stock_Analysis
             catch (Exception exceptionObject)
             {
                 ProjectData.SetProjectError(exceptionObject);
-                var M = exceptionObject;
-                Interaction.MsgBox(M.Message, MsgBoxStyle.ApplicationModal, "Error Plotting PSAR");
+                Interaction.MsgBox(exceptionObject.Message, MsgBoxStyle.ApplicationModal, "Error Plotting PSAR");
                 ProjectData.ClearProjectError();
             }
 
@@ -386,10 +385,9 @@ namespace Stock_Analysis
                 catch (Exception exceptionObject1)
                 {
                     ProjectData.SetProjectError(exceptionObject1);
-                    var M = exceptionObject1;
                     // The title shows the form's field i and not the loop variable, so it does not
                     // show which point failed.
-                    Interaction.MsgBox(M.Message, MsgBoxStyle.ApplicationModal, $"i= {Conversions.ToString(i)}");
+                    Interaction.MsgBox(exceptionObject1.Message, MsgBoxStyle.ApplicationModal, $"i= {Conversions.ToString(i)}");
                     ProjectData.ClearProjectError();
                 }
             }

@@ -171,8 +171,7 @@ namespace Stock_Analysis
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception programError = ex;
-                Interaction.MsgBox(programError.Message, MsgBoxStyle.ApplicationModal, "Error Plotting Volume Area");
+                Interaction.MsgBox(ex.Message, MsgBoxStyle.ApplicationModal, "Error Plotting Volume Area");
                 ProjectData.ClearProjectError();
             }
         }
@@ -253,8 +252,7 @@ namespace Stock_Analysis
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception programError = ex;
-                Interaction.MsgBox(programError.Message, MsgBoxStyle.ApplicationModal, "Error Plotting Williams Area");
+                Interaction.MsgBox(ex.Message, MsgBoxStyle.ApplicationModal, "Error Plotting Williams Area");
                 ProjectData.ClearProjectError();
             }
         }

@@ -19,7 +19,7 @@ namespace Stock_Analysis
         /// Asks the queue for new data from yesterday on; ReLoad Trading Data awaits it before it
         /// reads the company again.
         /// </summary>
-        public async Task LoadDataBase()
+        public async Task RequestNewTradingData()
         {
             // Both values are set before the queue runs so the load sees a new request that starts
             // at yesterday's date.

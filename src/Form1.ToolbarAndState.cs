@@ -148,7 +148,7 @@ namespace Stock_Analysis
 
         private async void LoadNewTradingData()
         {
-            await LoadDataBase();
+            await RequestNewTradingData();
             await LoadThis();
             PlotChart();
         }

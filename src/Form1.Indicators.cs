@@ -80,7 +80,7 @@ namespace Stock_Analysis
                 Chart1.Series["c1Bollinger_Lower"].BorderWidth = 2;
 
                 // The bands sit 3 standard deviations above and below the rolling mean.
-                float StdDev = 3;
+                float StdDeviationMultiplier = 3;
                 // One window ends at each index from Period-1 on, which yields Count-Period+1
                 // values. With 10 closes and Period 4 that is 7 values. If there are fewer closes
                 // than Period, nothing is drawn.
@@ -89,13 +89,13 @@ namespace Stock_Analysis
                     // The window covers closes i-Period+1 through i. With Period 4 and i 5, that
                     // is indices 2 to 5.
                     var Level = YV.Skip(i - Period + 1).Take(Period).ToList();
-                    float dy = Level.Average();
+                    float mean = Level.Average();
                     // This is the population standard deviation: the mean squared deviation is
                     // divided by Period, not Period-1, and then its square root is taken.
-                    double dx = Math.Sqrt(Level.Average(v => Math.Pow(v - dy, 2)));
-                    Middle.Add(dy);
-                    BolUpper.Add((float)(dy + StdDev * dx));
-                    BolLower.Add((float)(dy - StdDev * dx));
+                    double stdDev = Math.Sqrt(Level.Average(v => Math.Pow(v - mean, 2)));
+                    Middle.Add(mean);
+                    BolUpper.Add((float)(mean + StdDeviationMultiplier * stdDev));
+                    BolLower.Add((float)(mean - StdDeviationMultiplier * stdDev));
                 }
 
                 var XAxis = Chart1.ChartAreas["Area1"].AxisX;
@@ -187,16 +187,16 @@ namespace Stock_Analysis
                     Chart1.Series["c2Bollinger_Lower"].Color = Color.Red;
                     Chart1.Series["c2Bollinger_Lower"].BorderWidth = 2;
 
-                    // Period and StdDev carry over from company 1, so both charts use the same
-                    // window length and band width.
+                    // Period and StdDeviationMultiplier carry over from company 1, so both charts
+                    // use the same window length and band width.
                     for (i = Period - 1; i <= YV.Count - 1; i++)
                     {
                         var Level = YV.Skip(i - Period + 1).Take(Period).ToList();
-                        float dy = Level.Average();
-                        double dx = Math.Sqrt(Level.Average(v => Math.Pow(v - dy, 2)));
-                        Middle.Add(dy);
-                        BolUpper.Add((float)(dy + StdDev * dx));
-                        BolLower.Add((float)(dy - StdDev * dx));
+                        float mean = Level.Average();
+                        double stdDev = Math.Sqrt(Level.Average(v => Math.Pow(v - mean, 2)));
+                        Middle.Add(mean);
+                        BolUpper.Add((float)(mean + StdDeviationMultiplier * stdDev));
+                        BolLower.Add((float)(mean - StdDeviationMultiplier * stdDev));
                     }
 
                     XAxis = Chart1.ChartAreas["Area2"].AxisX;

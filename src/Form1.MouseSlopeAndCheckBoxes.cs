@@ -550,234 +550,205 @@ namespace Stock_Analysis
 
         private void cb_Closing_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_Closing;
-            if (a.Checked)
+            if (cb_Closing.Checked)
             {
                 ChClosing = true;
             }
             else
             {
-                a.Checked = false;
+                cb_Closing.Checked = false;
                 ChClosing = false;
             }
-            a = null;
             // Every indicator toggle redraws the whole chart from the current flags.
             PlotChart();
         }
 
         private void cb_SMA7_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_SMA7;
-            if (a.Checked)
+            if (cb_SMA7.Checked)
             {
-                a.Checked = true;
+                cb_SMA7.Checked = true;
                 ChSM7 = true;
             }
             else
             {
-                a.Checked = false;
+                cb_SMA7.Checked = false;
                 ChSM7 = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_SMA20_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_SMA20;
-            if (a.Checked)
+            if (cb_SMA20.Checked)
             {
                 ChSM20 = true;
             }
             else
             {
                 ChSM20 = false;
-                a.Checked = false;
+                cb_SMA20.Checked = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_SMA30_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_SMA30;
-            if (a.Checked)
+            if (cb_SMA30.Checked)
             {
                 ChSM30 = true;
             }
             else
             {
                 ChSM30 = false;
-                a.Checked = false;
+                cb_SMA30.Checked = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_CCI_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_CCI;
-            if (a.Checked)
+            if (cb_CCI.Checked)
             {
                 ChCCI = true;
             }
             else
             {
-                a.Checked = false;
+                cb_CCI.Checked = false;
                 ChCCI = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_Boll_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_boll;
-            if (a.Checked)
+            if (cb_boll.Checked)
             {
                 ChBoll = true;
             }
             else
             {
-                a.Checked = false;
+                cb_boll.Checked = false;
                 ChBoll = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_EMA_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_EMA;
-            if (a.Checked)
+            if (cb_EMA.Checked)
             {
                 ChEMA = true;
             }
             else
             {
-                a.Checked = false;
+                cb_EMA.Checked = false;
                 ChEMA = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_RSI_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_RSI;
-            if (a.Checked)
+            if (cb_RSI.Checked)
             {
                 ChRSI = true;
             }
             else
             {
-                a.Checked = false;
+                cb_RSI.Checked = false;
                 ChRSI = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_OBV_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_OBV;
-            if (a.Checked)
+            if (cb_OBV.Checked)
             {
                 ChOBV = true;
             }
             else
             {
-                a.Checked = false;
+                cb_OBV.Checked = false;
                 ChOBV = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_PSAR_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_PSAR;
-            if (a.Checked)
+            if (cb_PSAR.Checked)
             {
                 ChPSAR = true;
             }
             else
             {
-                a.Checked = false;
+                cb_PSAR.Checked = false;
                 ChPSAR = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_SO_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_SO;
-            if (a.Checked)
+            if (cb_SO.Checked)
             {
                 ChSO = true;
             }
             else
             {
-                a.Checked = false;
+                cb_SO.Checked = false;
                 ChSO = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_ADX_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_ADX;
-            if (a.Checked)
+            if (cb_ADX.Checked)
             {
                 ChADX = true;
             }
             else
             {
-                a.Checked = false;
+                cb_ADX.Checked = false;
                 ChADX = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_ROC_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_ROC;
-            if (a.Checked)
+            if (cb_ROC.Checked)
             {
                 ChROC = true;
             }
             else
             {
-                a.Checked = false;
+                cb_ROC.Checked = false;
                 ChROC = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_ATR_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_ATR;
-            if (a.Checked)
+            if (cb_ATR.Checked)
             {
                 ChATR = true;
             }
             else
             {
-                a.Checked = false;
+                cb_ATR.Checked = false;
                 ChATR = false;
             }
-            a = null;
             PlotChart();
         }
 
         private void cb_Williams_CheckedChanged(object sender, EventArgs e)
         {
-            var a = cb_WR;
-            if (a.Checked)
+            if (cb_WR.Checked)
             {
                 // Unlike the other toggles, only checking redraws. Unchecking removes the Williams
                 // series and areas in place without a redraw.
@@ -786,7 +757,7 @@ namespace Stock_Analysis
             }
             else
             {
-                a.Checked = false;
+                cb_WR.Checked = false;
                 ChWIL = false;
 
                 // ✅ Only remove if it exists, preventing errors
@@ -806,7 +777,6 @@ namespace Stock_Analysis
                 // Decremented once whether zero, one or two series were removed.
                 nrSeries -= 1;
             }
-            a = null;
         }
     }
 }

@@ -471,9 +471,9 @@ namespace Stock_Analysis
             // The closing chart draws a 30-day SMA of the closing prices, so its first 29 points
             // are NaN.
             c1Plots = PlotSMA("SMA_Close", lst_c1Closing, 30);
-            var C = Chart1.Series["SMA_Close"];
-            C.Color = Color.Black;
-            C.ChartArea = "Area1";
+            var series = Chart1.Series["SMA_Close"];
+            series.Color = Color.Black;
+            series.ChartArea = "Area1";
             // Days counts every plotted point, including the leading NaN ones, and appears in the
             // axis title.
             Days = c1Plots.Count;
@@ -502,9 +502,9 @@ namespace Stock_Analysis
 
                 c2Plots.Clear();
                 c2Plots = PlotSMA("c2SMA_Close", lst_c2Closing, 30);
-                var cc = Chart1.Series["c2SMA_Close"];
-                cc.Color = Color.Black;
-                cc.ChartArea = "Area2";
+                var c2Series = Chart1.Series["c2SMA_Close"];
+                c2Series.Color = Color.Black;
+                c2Series.ChartArea = "Area2";
                 Days = c2Plots.Count;
                 i = 0;
                 while (i <= c2Plots.Count - 1)
